@@ -508,7 +508,7 @@ public class CORE_CONSOLE : MonoBehaviour
         //RENAME LAST SELECTED OBJECT
         if (curCommand == "rename")
         {
-            if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+            if (MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 activeTierCommand = curCommand;
                 UI_CONTROLLER.messageInfo_RELAY.text = "What would you like to rename (" + MODULE_INTERACTION.activeObject_RELAY.name + ") to?";
@@ -525,7 +525,7 @@ public class CORE_CONSOLE : MonoBehaviour
         //RELABEL LAST SELECTED OBJECT
         if (curCommand == "relabel")
         {
-            if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+            if (MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 activeTierCommand = curCommand;
                 UI_CONTROLLER.messageInfo_RELAY.text = "What would you like to relabel (" + MODULE_INTERACTION.activeObject_RELAY.name + ") to?";
@@ -542,7 +542,7 @@ public class CORE_CONSOLE : MonoBehaviour
         //MOVE X AXIS LAST SELECTED
         if (curCommand == "move x")
         {
-            if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+            if (MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 activeTierCommand = curCommand;
                 UI_CONTROLLER.messageInfo_RELAY.text = "move (" + MODULE_INTERACTION.activeObject_RELAY.name + ") how many units along the X axis?";
@@ -558,7 +558,7 @@ public class CORE_CONSOLE : MonoBehaviour
         //MOVE Y AXIS LAST SELECTED
         if (curCommand == "move y")
         {
-            if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+            if (MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 activeTierCommand = curCommand;
                 UI_CONTROLLER.messageInfo_RELAY.text = "move (" + MODULE_INTERACTION.activeObject_RELAY.name + ") how many units along the Y axis?";
@@ -574,7 +574,7 @@ public class CORE_CONSOLE : MonoBehaviour
         //MOVE Z AXIS LAST SELECTED
         if (curCommand == "move z")
         {
-            if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+            if (MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 activeTierCommand = curCommand;
                 UI_CONTROLLER.messageInfo_RELAY.text = "move (" + MODULE_INTERACTION.activeObject_RELAY.name + ") how many units along the Z axis?";
@@ -895,7 +895,7 @@ public class CORE_CONSOLE : MonoBehaviour
         // RELOCATE AN OBJECT
         if (curCommand == "relocate" || curCommand == "move")
         {
-            if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+            if (MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 // Absolute relocation asks for X, Y and Z over three separate Enters. Each answer
                 // raises the tier by one (2, 3, then 4) and is stored in value1 to value3 as text.
@@ -912,7 +912,7 @@ public class CORE_CONSOLE : MonoBehaviour
         }
         if (curCommand == "move to" || curCommand == "moveto")
         {
-            if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+            if (MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 activeTierCommand = curCommand;
                 UI_CONTROLLER.messageInfo_RELAY.text = "What would you like to move the (" + MODULE_INTERACTION.activeObject_RELAY.name + ") to?";
@@ -932,7 +932,7 @@ public class CORE_CONSOLE : MonoBehaviour
             //RELOCATE WITH X VALUE
             if (activeTierCommand == "move>>X")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null)
                 {
                     activeTierCommand = "move>>Y";
                     // X is kept as unparsed text until the Z step, so a bad X value only fails
@@ -977,7 +977,7 @@ public class CORE_CONSOLE : MonoBehaviour
             //RELOCATE WITH Y VALUE (and X value from stale memory)
             if (activeTierCommand == "move>>Y")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null)
                 {
                     activeTierCommand = "move>>Z";
                     value2 = curCommand;
@@ -999,7 +999,7 @@ public class CORE_CONSOLE : MonoBehaviour
             //RELOCATE WITH Z VALUE (and X Y values from stale memory)
             if (activeTierCommand == "move>>Z")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.gameObject != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null)
                 {
                     activeTierCommand = "";
                     value3 = curCommand;

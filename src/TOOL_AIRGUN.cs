@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TOOL_AIRGUN : MonoBehaviour
+{
+    public bool airGunIsEquipped;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TOOL_PAINTGUN : MonoBehaviour
+{
+    public bool paintGunIsEquipped;
+}
