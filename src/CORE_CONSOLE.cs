@@ -95,6 +95,7 @@ public class CORE_CONSOLE : MonoBehaviour
             // Each handler's parameter is named curCommand and hides the field, so the handlers'
             // own curCommand = "" only clears their local copy. The field is cleared below, after
             // all handlers have run.
+            CORE_DEBUG.DebugFeedback("");
             CONSOLE_CORE_COMMANDS(curCommand);
             CONSOLE_EDITOR_COMMANDS(curCommand);
             CONSOLE_ROOM_COMMANDS(curCommand);
@@ -106,9 +107,9 @@ public class CORE_CONSOLE : MonoBehaviour
 
             if (cont == 1)
             {
-                // This only runs when no handler moved the console into a follow-up step, so words
-                // like "build" or "move" are not also looked up as object names.
-                if (commandTier == 1)
+                // This only runs when no handler moved the console into a follow-up step or gave
+                // feedback, so words like "build" or "light off" are not also looked up as object names.
+                if (commandTier == 1 && CORE.GetComponent<CORE_ACCESS>().CORE_DEBUG_LAST_MESSAGE.text == "")
                 {
                     Debug.Log("looking for object...");
                     if (!GameObject.Find(curCommand))

@@ -107,6 +107,8 @@ namespace UnityEngine
             return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
         }
 
+        public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
+
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)

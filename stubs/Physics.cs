@@ -80,9 +80,10 @@ namespace UnityEngine
                 if (t1 > near) { near = t1; localNormal = Unit(axis) * sign; }
                 far = Math.Min(far, t2);
             }
-            distance = near < 0 ? 0 : near;
+            // As in Unity, a ray that starts inside a collider does not hit it.
+            distance = near;
             normal = transform.TransformDirection(localNormal).normalized;
-            return near <= far && far >= 0;
+            return near <= far && near >= 0;
         }
 
         static float Axis(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }

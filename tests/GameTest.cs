@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using PlayerHost;
+using StandIn;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts on a fresh scene as the player builds it, with the game's statics as they were
+/// at load, the player's output captured and its files under a temporary data path.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    static readonly List<(FieldInfo field, object value)> statics = Snapshot();
+    readonly TextWriter console = Console.Out;
+    readonly StringWriter output = new StringWriter();
+    protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "room-tests", Guid.NewGuid().ToString("N"));
+
+    static List<(FieldInfo, object)> Snapshot()
+    {
+        var fields = new List<(FieldInfo, object)>();
+        foreach (Type type in typeof(CORE_CONSOLE).Assembly.GetTypes())
+        {
+            RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) fields.Add((f, f.GetValue(null)));
+        }
+        return fields;
+    }
+
+    protected GameTest()
+    {
+        foreach (var (field, value) in statics) field.SetValue(null, value);
+        Console.SetOut(output);
+        Engine.DataPath = dataPath;
+        Program.Start();
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
+    }
+
+    protected string Output { get { return output.ToString(); } }
+
+    protected static void Run(params string[] lines)
+    {
+        foreach (string line in lines) Program.Run(line);
+    }
+
+    /// <summary>Types each entry into the open console and presses Enter.</summary>
+    protected static void Enter(params string[] entries)
+    {
+        foreach (string entry in entries) Run("type " + entry, "press Return");
+    }
+
+    protected static GameObject Find(string name)
+    {
+        return Engine.AllObjects().FirstOrDefault(g => g.name == name);
+    }
+
+    protected static T Get<T>(string name) { return Find(name).GetComponent<T>(); }
+
+    protected static string Text(string name) { return Get<TextMeshProUGUI>(name).text; }
+}
