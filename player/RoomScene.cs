@@ -139,9 +139,109 @@ namespace PlayerHost
             Prefab("scifi/crate", Entity("crate", null, Vector3.zero, white, "crate", 100));
             Prefab("cube", Block("cube", null, Vector3.zero, Vector3.one, white, "OBJECTS")).AddComponent<HIGHLIGHT_OBJECT>();
 
-            // ---- puzzles ----
-            GameObject keypad = Make("KEYPAD", null, new Vector3(-6, 0.5f, 6));
+            // ---- puzzles, on a board 3 units in front of the player ----
+            Material red = Mat("MAT_RED", Color.red);
+            Material green = Mat("MAT_GREEN", Color.green);
+            Material lampMat = Mat("MAT_LIGHT", new Color(1, 1, 0.8f));
+            Vector3 small = new Vector3(0.25f, 0.25f, 0.1f);
+            GameObject keypad = Make("KEYPAD", null, new Vector3(-2.4f, 0, 3));
             var entryCode = keypad.AddComponent<MOD_ENTRY_CODE>();
+            entryCode.requiresPower = true;
+            entryCode.neutralCodeMAT = grey;
+            entryCode.incorrectCodeMAT = red;
+            entryCode.correctCodeMAT = green;
+            entryCode.btnRight = green;
+            entryCode.btnPressed = darkGrey;
+            entryCode.btnNotPressed = white;
+            keypad.AddComponent<MOD_POWER>().hasPower = true;
+            GameObject Sound(string name)
+            {
+                GameObject g = Make(name, keypad.transform);
+                g.AddComponent<AudioSource>();
+                return g;
+            }
+            entryCode.sndButtonPressed = Sound("SND_BUTTON");
+            entryCode.sndEntryWrong = Sound("SND_WRONG");
+            entryCode.sndEntryCorrect = Sound("SND_CORRECT");
+            var digits = new GameObject[10];
+            for (int i = 0; i < 10; i++)
+            {
+                var position = i == 0 ? new Vector3(0.3f, 0, 0) : new Vector3((i - 1) % 3 * 0.3f, 0.9f - (i - 1) / 3 * 0.3f, 0);
+                digits[i] = Block("KEY " + i, keypad.transform, position, small, white);
+                var key = digits[i].AddComponent<MOD_ENTRY_CODE_BUTTON>();
+                key.codePanel = keypad;
+                key.buttonCode = i.ToString();
+            }
+            entryCode.button0 = digits[0]; entryCode.button1 = digits[1]; entryCode.button2 = digits[2];
+            entryCode.button3 = digits[3]; entryCode.button4 = digits[4]; entryCode.button5 = digits[5];
+            entryCode.button6 = digits[6]; entryCode.button7 = digits[7]; entryCode.button8 = digits[8];
+            entryCode.button9 = digits[9];
+            entryCode.buttonEnter = Block("KEY ENTER", keypad.transform, new Vector3(0.6f, 0, 0), small, white);
+            var enter = entryCode.buttonEnter.AddComponent<MOD_ENTRY_ENTER_BUTTON>();
+            enter.codePanel = keypad;
+            GameObject CodeLight(int n, string side)
+            {
+                GameObject g = Make("CODE_LIGHT " + n + side, keypad.transform, new Vector3((n - 1) * 0.2f, 1.3f + (side == "a" ? 0 : 0.15f), 0));
+                g.AddComponent<MeshRenderer>().sharedMaterial = grey;
+                g.SetActive(false);
+                return g;
+            }
+            enter.codeLight1a = CodeLight(1, "a"); enter.codeLight1b = CodeLight(1, "b");
+            enter.codeLight2a = CodeLight(2, "a"); enter.codeLight2b = CodeLight(2, "b");
+            enter.codeLight3a = CodeLight(3, "a"); enter.codeLight3b = CodeLight(3, "b");
+            enter.codeLight4a = CodeLight(4, "a"); enter.codeLight4b = CodeLight(4, "b");
+            var codeKeys = keypad.AddComponent<EXIT_CODE_KEYS>();
+            codeKeys.codePanel = keypad;
+            codeKeys.button0 = digits[0]; codeKeys.button1 = digits[1]; codeKeys.button2 = digits[2];
+            codeKeys.button3 = digits[3]; codeKeys.button4 = digits[4]; codeKeys.button5 = digits[5];
+            codeKeys.button6 = digits[6]; codeKeys.button7 = digits[7]; codeKeys.button8 = digits[8];
+            codeKeys.button9 = digits[9]; codeKeys.buttonEnter = entryCode.buttonEnter;
+
+            // buttons: A runs a console command and raises B, its radio button
+            GameObject buttonB = Block("BUTTON B", null, new Vector3(-0.9f, 0.5f, 3), small, white);
+            var pressB = buttonB.AddComponent<MOD_PRESS>();
+            GameObject buttonA = Block("BUTTON A", null, new Vector3(-1.2f, 0.5f, 3), small, white);
+            var pressA = buttonA.AddComponent<MOD_PRESS>();
+            pressA.ConsoleCommandToRun = "light off";
+            pressA.radioButton1 = buttonB;
+            foreach (var press in new[] { pressA, pressB })
+            {
+                press.buttonMaster = keypad;
+                press.roomPower = room;
+                press.pressDirection = "z";
+            }
+
+            // a switch wired to a lamp in edit mode
+            GameObject Interactive(string name, Vector3 position, string type)
+            {
+                GameObject g = Block(name, null, position, new Vector3(0.3f, 0.3f, 0.3f), white, "OBJECTS");
+                g.AddComponent<HIGHLIGHT_OBJECT>().isInteractable = true;
+                var interaction = g.AddComponent<SCRIPT_INTERACTION>();
+                interaction.property_interactionType = type;
+                return g;
+            }
+            Interactive("SWITCH", new Vector3(1.2f, 0.5f, 3), "INTERACTION_SWITCH").AddComponent<MOD_SWITCH>();
+            Interactive("LAMP", new Vector3(1.7f, 0.5f, 3), "INTERACTION_LIGHT").GetComponent<MeshRenderer>().sharedMaterial = lampMat;
+
+            // a lever moved a step by its two handles
+            GameObject lever = Make("LEVER", null, new Vector3(2.3f, 0.5f, 3));
+            var leverScript = lever.AddComponent<MOD_LEVER>();
+            leverScript.leverHandle = Block("LEVER_HANDLE", lever.transform, Vector3.zero, new Vector3(0.1f, 0.4f, 0.1f), darkGrey);
+            Block("LEVER_UP", lever.transform, new Vector3(0, 0.45f, 0), small, white).AddComponent<MOD_LEVER_PULL_UP>().linkedLever = lever;
+            Block("LEVER_DOWN", lever.transform, new Vector3(0, -0.45f, 0), small, white).AddComponent<MOD_LEVER_PULL_DOWN>().linkedLever = lever;
+
+            // looks at pivot
+            Block("LOOKAT", null, new Vector3(-2.5f, 1.5f, 1), small, darkGrey).AddComponent<MOD_LOOKAT>().lookAtObject = pivot.transform;
+
+            // the exit, unlocked by the keypad's code
+            GameObject doors = Make("ROOM_DOORS", null, new Vector3(8, 0, 10));
+            var doorsCollider = doors.AddComponent<BoxCollider>();
+            doorsCollider.isTrigger = true;
+            doorsCollider.size = new Vector3(4, 3, 4);
+            var sliding = doors.AddComponent<MOD_SLIDING_DOOR>();
+            sliding.doorsAreLocked = true;
+            sliding.leftDoor = Block("LEFT_DOOR", doors.transform, new Vector3(-0.75f, 1, 0), new Vector3(1.5f, 3, 0.2f), darkGrey).transform;
+            sliding.rightDoor = Block("RIGHT_DOOR", doors.transform, new Vector3(0.75f, 1, 0), new Vector3(1.5f, 3, 0.2f), darkGrey).transform;
 
             GameObject countDown = Make("count down", null, new Vector3(-6, 2, 6));
             var countdown = countDown.AddComponent<MOD_COUNTDOWN>();
@@ -167,6 +267,7 @@ namespace PlayerHost
             gameController.AddComponent<GAME_CONTROLLER>().playerCam = camera;
             gameController.AddComponent<MODULE_GAME>();
             gameController.AddComponent<PLAYER_CONTROLLER>();
+            gameController.AddComponent<SYS_SET_QUALITYLEVEL>();
 
             // UI texts
             var messageInfo = ScreenText<TextMeshProUGUI>("MESSAGE_INFO", ui.transform);
@@ -204,6 +305,10 @@ namespace PlayerHost
             tools.toolPaintGun.AddComponent<TOOL_PAINTGUN>();
             tools.toolRayGun = Make("TOOL_RAYGUN", hand.transform);
             tools.toolRayGun.AddComponent<TOOL_RAYGUN>();
+            tools.toolRayGun.AddComponent<LineRenderer>().enabled = false;
+            var rayGun = tools.toolRayGun.AddComponent<RAYGUN_FIRE>();
+            rayGun.gameController = gameController;
+            rayGun.raygun_End = tools.toolRayGun.transform;
             tools.toolAirGun = Make("TOOL_AIRGUN", hand.transform);
             tools.toolAirGun.AddComponent<TOOL_AIRGUN>();
 
@@ -253,6 +358,26 @@ namespace PlayerHost
             simCamScript.simController = simController;
             simCamScript.simCam = simCam;
             simCamController.AddComponent<SIM_CAM_CONTROLLER>();
+            GameObject enterRoom = Make("ENTER_ROOM", null, new Vector3(0, 0, -6));
+            var enterRoomZone = enterRoom.AddComponent<BoxCollider>();
+            enterRoomZone.isTrigger = true;
+            enterRoomZone.size = new Vector3(3, 2, 2);
+            enterRoom.AddComponent<ENTER_ROOM>().SIMCAM = simCamController;
+
+            // static cameras, one on each wall, for MODULE_GAME.staticCamsOn
+            var statics = Make("StaticCamController").AddComponent<STATIC_CAM_CONTROLLER>();
+            Camera StaticCam(string side, Vector3 position)
+            {
+                GameObject g = Make("STATIC_CAM_" + side, null, position);
+                g.transform.LookAt(Vector3.zero);
+                var c = g.AddComponent<Camera>();
+                g.SetActive(false);
+                return c;
+            }
+            statics.northCam = StaticCam("N", new Vector3(0, 4, 19));
+            statics.eastCam = StaticCam("E", new Vector3(19, 4, 0));
+            statics.southCam = StaticCam("S", new Vector3(0, 4, -19));
+            statics.westCam = StaticCam("W", new Vector3(-19, 4, 0));
             Camera RoomCam(int n, Vector3 position)
             {
                 var c = Make("ROOM_CAM" + n, null, position).AddComponent<Camera>();

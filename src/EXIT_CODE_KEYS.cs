@@ -28,10 +28,10 @@ public class EXIT_CODE_KEYS : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.Alpha1))
             {
-                // Reaching the last index resets the position to 0 without storing the digit; with
-                // a length of 4 only indices 0 to 2 are written before wrapping.
+                // The last index stores the digit and then resets the position to 0.
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("1");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -52,6 +52,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("2");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -68,6 +69,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("3");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -84,6 +86,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("4");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -100,6 +103,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("5");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -116,6 +120,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("6");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -132,6 +137,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("7");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -148,6 +154,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("8");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -164,6 +171,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("9");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -180,6 +188,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("0");
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }

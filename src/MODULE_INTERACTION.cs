@@ -37,6 +37,8 @@ public class MODULE_INTERACTION : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        activeObject = activeObject_RELAY;
+
         #region QUIT_GAME
 
         // Releasing Escape at any point cancels the countdown and clears the message.

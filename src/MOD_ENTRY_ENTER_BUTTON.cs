@@ -236,11 +236,11 @@ public class MOD_ENTRY_ENTER_BUTTON : MonoBehaviour
 
                 // The timer, display, light and doors are found by name; any that are missing are
                 // skipped.
-                GameObject tempCountDownTimer = GameObject.Find("countDownTimer");
+                GameObject tempCountDownTimer = GameObject.Find("count down");
 
                 if (tempCountDownTimer != null)
                 {
-                    // Assumes countDownTimer carries MOD_COUNTDOWN.
+                    // Assumes count down carries MOD_COUNTDOWN.
                     tempCountDownTimer.GetComponent<MOD_COUNTDOWN>().stop = true;
                 }
 

@@ -30,7 +30,10 @@ public class STATIC_CAM_CONTROLLER : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        northCam_RELAY = northCam;
+        eastCam_RELAY = eastCam;
+        southCam_RELAY = southCam;
+        westCam_RELAY = westCam;
     }
 
     // Update is called once per frame

@@ -40,9 +40,12 @@ namespace UnityEngine
         public static bool anyKeyDown { get { return down.Count > 0 || typed.Length > 0; } }
         public static string inputString { get { return typed; } }
 
-        public static Vector3 mousePosition
+        // Read once a frame, at its start: the screen centre while the cursor is locked.
+        public static Vector3 mousePosition { get; private set; }
+
+        internal static void NewFrame()
         {
-            get { return Cursor.lockState == CursorLockMode.Locked ? new Vector3(Screen.width / 2, Screen.height / 2, 0) : pointer; }
+            mousePosition = Cursor.lockState == CursorLockMode.Locked ? new Vector3(Screen.width / 2, Screen.height / 2, 0) : pointer;
         }
 
         public static float GetAxis(string axisName)

@@ -13,8 +13,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on a fresh scene as the player builds it, with the game's statics as they were
-/// at load, the player's output captured and its files under a temporary data path.
+/// Each test starts on a fresh scene as the player builds it, one frame in, with the game's statics
+/// as they were at load, the player's output captured and its files under a temporary data path.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -41,6 +41,7 @@ public abstract class GameTest : IDisposable
         Console.SetOut(output);
         Engine.DataPath = dataPath;
         Program.Start();
+        Run("wait 1");
     }
 
     public void Dispose()
@@ -60,6 +61,20 @@ public abstract class GameTest : IDisposable
     protected static void Enter(params string[] entries)
     {
         foreach (string entry in entries) Run("type " + entry, "press Return");
+    }
+
+    /// <summary>Frees the cursor if it is locked and moves the pointer onto the object.</summary>
+    protected static void PointAt(string name)
+    {
+        if (Cursor.lockState == CursorLockMode.Locked) Run(MODULE_INTERACTION.MOUSE_IS_LOCKED ? "press LeftAlt" : "press M");
+        Vector3 screen = Camera.main.WorldToScreenPoint(Find(name).transform.position);
+        Run("mouse " + (int)screen.x + " " + (int)screen.y);
+    }
+
+    protected static void ClickOn(string name)
+    {
+        PointAt(name);
+        Run("click");
     }
 
     protected static GameObject Find(string name)
