@@ -107,6 +107,10 @@ namespace PlayerHost
             var camera = playerCamera.AddComponent<Camera>();
             playerCamera.AddComponent<CAMERA_CONTROLLER>().playerCam = camera;
             GameObject hand = Make("PLAYER_HAND", playerCamera.transform, new Vector3(0.4f, -0.3f, 1f));
+            hand.layer = 2;
+            var handCollider = hand.AddComponent<BoxCollider>();
+            handCollider.isTrigger = true;
+            handCollider.size = new Vector3(0.2f, 0.2f, 0.2f);
             character.playerHand = hand;
 
             // ---- the room ----
@@ -115,6 +119,7 @@ namespace PlayerHost
             GameObject roomLight = Make("ROOM_LIGHT", room.transform, new Vector3(0, 4, 0));
             var light = roomLight.AddComponent<Light>();
             roomPower.roomLight = roomLight;
+            roomLight.SetActive(false);
             Transform objects = Make("ROOM_OBJECTS", room.transform).transform;
             Transform floor = Make("ROOM_FLOOR", room.transform).transform;
             Transform walls = Make("ROOM_WALLS", room.transform).transform;
@@ -233,19 +238,176 @@ namespace PlayerHost
             // looks at pivot
             Block("LOOKAT", null, new Vector3(-2.5f, 1.5f, 1), small, darkGrey).AddComponent<MOD_LOOKAT>().lookAtObject = pivot.transform;
 
-            // the exit, unlocked by the keypad's code
-            GameObject doors = Make("ROOM_DOORS", null, new Vector3(8, 0, 10));
-            var doorsCollider = doors.AddComponent<BoxCollider>();
-            doorsCollider.isTrigger = true;
-            doorsCollider.size = new Vector3(4, 3, 4);
-            var sliding = doors.AddComponent<MOD_SLIDING_DOOR>();
-            sliding.doorsAreLocked = true;
-            sliding.leftDoor = Block("LEFT_DOOR", doors.transform, new Vector3(-0.75f, 1, 0), new Vector3(1.5f, 3, 0.2f), darkGrey).transform;
-            sliding.rightDoor = Block("RIGHT_DOOR", doors.transform, new Vector3(0.75f, 1, 0), new Vector3(1.5f, 3, 0.2f), darkGrey).transform;
+            // sliding doors: the exit, unlocked by the keypad's code, a powered one and the cats' one
+            MOD_SLIDING_DOOR SlidingDoor(string name, Vector3 position, bool locked)
+            {
+                GameObject doors = Make(name, null, position);
+                var doorsCollider = doors.AddComponent<BoxCollider>();
+                doorsCollider.isTrigger = true;
+                doorsCollider.size = new Vector3(4, 3, 4);
+                var sliding = doors.AddComponent<MOD_SLIDING_DOOR>();
+                sliding.doorsAreLocked = locked;
+                sliding.leftDoor = Make(name + " LEFT", doors.transform, new Vector3(-0.75f, 1, 0)).transform;
+                sliding.rightDoor = Make(name + " RIGHT", doors.transform, new Vector3(0.75f, 1, 0)).transform;
+                return sliding;
+            }
+            var exit = SlidingDoor("ROOM_DOORS", new Vector3(0, 0, 9), true);
+            var extra = SlidingDoor("ROOM_DOORS_EXTRA", new Vector3(6, 0, 12), false);
+            extra.doorsRequirePower = true;
+            Machine(extra.gameObject);
+            var catDoors = SlidingDoor("CAT_DOORS", new Vector3(-10, 0, -15), true);
 
-            GameObject countDown = Make("count down", null, new Vector3(-6, 2, 6));
+            // doors of other kinds
+            GameObject slideDoor = Block("SLIDE DOOR", null, new Vector3(10, 1, 3), new Vector3(2, 2, 0.2f), darkGrey);
+            slideDoor.GetComponent<BoxCollider>().isTrigger = true;
+            slideDoor.GetComponent<BoxCollider>().size = new Vector3(3, 1, 10);
+            slideDoor.AddComponent<MOD_OPEN_LR>();
+            GameObject hatch = Block("HATCH", null, new Vector3(12, 0.5f, -3), new Vector3(1.5f, 1, 1.5f), darkGrey);
+            hatch.GetComponent<BoxCollider>().isTrigger = true;
+            hatch.AddComponent<MOD_OPEN_CLOSE>();
+            GameObject gate = Make("GATE", null, new Vector3(10, 1.5f, -1));
+            gate.transform.localScale = new Vector3(2, 2, 0.2f);
+            gate.AddComponent<MeshRenderer>().sharedMaterial = darkGrey;
+            gate.AddComponent<OPEN_CLOSE_OBJECT>();
+            GameObject plate = Block("plate", null, new Vector3(10, -0.45f, -3), new Vector3(1.5f, 0.07f, 1.5f), grey);
+            plate.GetComponent<BoxCollider>().isTrigger = true;
+            plate.GetComponent<BoxCollider>().size = new Vector3(1, 20, 1);
+            plate.AddComponent<PRESSURE_PLATE>().linkedTo = gate;
+
+            // cats: eight in the box, one outside; each has two colliders, so each counts twice
+            GameObject catBox = Make("cat box", null, new Vector3(-10, 0, -10));
+            var catZone = catBox.AddComponent<BoxCollider>();
+            catZone.isTrigger = true;
+            catZone.size = new Vector3(4, 2, 4);
+            var cats = catBox.AddComponent<CAT_IN_A_BOX>();
+            cats.doors = catDoors.gameObject;
+            cats.roomClue = Make("CAT CLUE", catBox.transform, new Vector3(0, 2, 0)).AddComponent<TextMeshPro>();
+            for (int i = 0; i < 9; i++)
+            {
+                var position = i == 0 ? new Vector3(-6, 0, -10) : new Vector3(-11.25f + (i - 1) % 4 * 0.75f, 0, -11 + (i - 1) / 4 * 1.5f);
+                GameObject cat = Carried("catty", position, 0.5f, white);
+                cat.AddComponent<SphereCollider>();
+                cat.AddComponent<AudioSource>();
+                var meow = cat.AddComponent<CAT_MEOW>();
+                meow.CatPurr = Make("purr", cat.transform).AddComponent<AudioSource>();
+            }
+
+            // counters and calls
+            GameObject scoreZone = Make("score zone", null, new Vector3(10, 0, -8));
+            var scoreCollider = scoreZone.AddComponent<BoxCollider>();
+            scoreCollider.isTrigger = true;
+            scoreCollider.size = new Vector3(1.5f, 1.5f, 1.5f);
+            var increment = scoreZone.AddComponent<MOD_INCREMENT>();
+            increment.displayText3D = Make("SCORE", scoreZone.transform, new Vector3(0, 2, 0)).AddComponent<TextMeshPro>();
+            increment.displayText3D.text = "0";
+            var resetScore = Make("SCORE RESET", scoreZone.transform).AddComponent<FUNCTION_RESET_SCORE>();
+            resetScore.targetText = increment.displayText3D;
+            GameObject scoreCaller = Make("SCORE CALLER", scoreZone.transform);
+            scoreCaller.AddComponent<FUNCTION_CALL_RESETSCORE>().targetObject = resetScore.gameObject;
+            resetScore.functionCaller = scoreCaller;
+            var call = Make("CALLER", scoreZone.transform).AddComponent<FUNCTION_CALL>();
+            call.targetObject = scoreCaller;
+            call.targetScript = "FUNCTION_CALL_RESETSCORE";
+            call.functionToCall = "FunctionToCall";
+            Make("STATS", null, new Vector3(12, 2, -10)).AddComponent<stats>().plasticbottles = Make("BOTTLES", null, new Vector3(12, 2.5f, -10)).AddComponent<TextMeshPro>();
+
+            // motion
+            GameObject portal = Block("portal 1", null, new Vector3(14, 0.5f, 0), Vector3.one, darkGrey);
+            portal.AddComponent<MOD_PORTAL>();
+            Machine(portal);
+            Make("portal 2", null, new Vector3(14, 0.5f, 8));
+            GameObject motor = Block("MOTOR", null, new Vector3(15, 1, -15), new Vector3(0.5f, 0.5f, 0.5f), darkGrey);
+            motor.GetComponent<BoxCollider>().isTrigger = true;
+            motor.AddComponent<Rigidbody>();
+            motor.AddComponent<MOD_MOTOR>().motorSpeed = 0.05f;
+            var spinner = Block("SPINNER", null, new Vector3(16, 1, -8), new Vector3(0.5f, 0.5f, 0.5f), white).AddComponent<MOD_ROTATE>();
+            spinner.isRotating = true;
+            spinner.isRotatingOnY = true;
+
+            // touch effects
+            GameObject lockdown = Make("LOCKDOWN", null, new Vector3(-14, 0.5f, -2));
+            var lockdownZone = lockdown.AddComponent<BoxCollider>();
+            lockdownZone.isTrigger = true;
+            lockdownZone.size = new Vector3(1.5f, 1.5f, 1.5f);
+            var lockdownScript = lockdown.AddComponent<MOD_LOCKDOWN>();
+            lockdownScript.targetLight = light;
+            lockdownScript.targetColor = new Color32(255, 128, 0, 255);
+            Block("MIDAS", null, new Vector3(-14, 0.5f, 2), Vector3.one, darkGrey).AddComponent<MOD_MIDAS_TOUCH>().matToPaint = Mat("MAT_GOLD", new Color(1, 0.84f, 0));
+            GameObject cull = Make("CULL", null, new Vector3(-16, 0.5f, -14));
+            var cullZone = cull.AddComponent<BoxCollider>();
+            cullZone.isTrigger = true;
+            cullZone.size = new Vector3(1.5f, 1.5f, 1.5f);
+            cull.AddComponent<CULL_EM>();
+            Carried("airball", new Vector3(-16, 0.5f, -6), 0.3f, white).AddComponent<BULLET_AIRBALL>();
+            Block("junk", null, new Vector3(-16, 0.5f, -8), new Vector3(0.5f, 0.5f, 0.5f), grey).AddComponent<DESTROY>();
+            Block("HOVER SIGN", null, new Vector3(0.8f, 1.2f, 3), small, lampMat).AddComponent<MOD_HOVER_MESSAGE>().hoverMessage = "PRESS E TO PICK THINGS UP";
+
+            GameObject countDown = Make("count down", null, new Vector3(0, 3, 12));
             var countdown = countDown.AddComponent<MOD_COUNTDOWN>();
             countdown.countDownDisplay = Make("countDownDisplay", countDown.transform).AddComponent<TextMeshPro>();
+            countDown.AddComponent<FUNCTION_START_COUNTDOWN>();
+            Make("COUNTDOWN CALLER", null, new Vector3(1, 3, 12)).AddComponent<FUNCTION_CALL_COUNTDOWN>();
+
+            // ---- power: a socket for a cell of its level, fuse boxes, powered machines ----
+            GameObject Special(GameObject g, string id, string prefab = null)
+            {
+                var special = g.AddComponent<MOD_SPECIAL_OBJECT>();
+                special.objectID = id;
+                special.prefab = prefab ?? id;
+                return g;
+            }
+            GameObject Carried(string name, Vector3 position, float size, Material material, string tag = "OBJECTS")
+            {
+                GameObject g = Block(name, null, position, new Vector3(size, size, size), material, tag);
+                g.AddComponent<Rigidbody>();
+                var h = g.AddComponent<HIGHLIGHT_OBJECT>();
+                h.isGrabbable = true;
+                h.isInteractable = true;
+                return g;
+            }
+            MOD_POWER Machine(GameObject g)
+            {
+                g.tag = "POWER";
+                var power = g.AddComponent<MOD_POWER>();
+                power.connectedToPowerSource = true;
+                return power;
+            }
+            GameObject socket = Special(Block("socket", null, new Vector3(-6, 0.5f, 6), new Vector3(0.5f, 0.5f, 0.5f), darkGrey), "power");
+            socket.AddComponent<MOD_POWER>().powerLevel = 2;
+            socket.AddComponent<MOD_ROOM_POWER>();
+            Special(Carried("ROOM_POWER", new Vector3(-6, 0.5f, 4.5f), 0.4f, green), "power").AddComponent<MOD_POWER>().powerLevel = 2;
+            GameObject weakCell = Special(Carried("weak cell", new Vector3(-7.5f, 0.5f, 4.5f), 0.4f, red, "Untagged"), "power");
+            weakCell.AddComponent<MOD_POWER>().powerLevel = 1;
+            weakCell.GetComponent<MOD_SPECIAL_OBJECT>().objectTag = "OBJECTS";
+            foreach (string letter in new[] { "A", "B", "C" })
+            {
+                float x = -10 - (letter[0] - 'A');
+                GameObject box = Make("FUSE_BOX_" + letter, null, new Vector3(x, 0.5f, 6));
+                GameObject slot = Make("slot " + letter.ToLower(), box.transform);
+                var slotCollider = slot.AddComponent<BoxCollider>();
+                slotCollider.isTrigger = true;
+                slotCollider.size = new Vector3(0.6f, 0.6f, 0.6f);
+                slot.AddComponent<MOD_FUSE_SLOT>().whichFuse = letter;
+                Make("fuseSlot" + letter, null, new Vector3(x, 2, 7)).AddComponent<PUZZLE_FUSES>();
+                Special(Carried("fuse " + letter.ToLower(), new Vector3(x, 0.5f, 6), 0.3f, lampMat), "fuse", "power fuse").AddComponent<MOD_POWER>();
+            }
+            GameObject lockIn = Make("LOCK_IN", null, new Vector3(-14, 0.5f, 6));
+            var lockInZone = lockIn.AddComponent<BoxCollider>();
+            lockInZone.isTrigger = true;
+            lockInZone.size = new Vector3(1.5f, 1.5f, 1.5f);
+            var lockInScript = lockIn.AddComponent<MOD_LOCK_IN>();
+            lockInScript.doorToLock = exit.gameObject;
+            lockInScript.countDownToStart = countDown;
+            lockInScript.roomDisplayText = Make("ROOM DISPLAY", lockIn.transform, new Vector3(0, 2, 0)).AddComponent<TextMeshPro>();
+            lockInScript.roomDisplayText.text = "ESCAPE BEFORE THE TIME RUNS OUT";
+            GameObject machine = Block("MACHINE", null, new Vector3(6, 0.5f, 6), Vector3.one, darkGrey);
+            var machinePower = Machine(machine);
+            var rotor = Block("MACHINE ROTOR", machine.transform, new Vector3(0, 1, 0), new Vector3(0.8f, 0.1f, 0.1f), white).AddComponent<Turn_Move>();
+            rotor.turnAmount = 5;
+            rotor.enabled = false;
+            machinePower.objectComponent = rotor;
+            machinePower.objectLight = Make("MACHINE LIGHT", machine.transform, new Vector3(0, 1.5f, 0));
+            machinePower.objectLight.SetActive(false);
 
             // ---- the controllers ----
             GameObject gameController = Make("GameController");

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a target object and a script and function name as plain strings.
+/// Calls the public method functionToCall of the component named targetScript on targetObject.
 /// </summary>
 public class FUNCTION_CALL : MonoBehaviour
 {
@@ -25,5 +25,7 @@ public class FUNCTION_CALL : MonoBehaviour
 
     public void CallFunction()
     {
+        Component target = targetObject.GetComponent(targetScript);
+        target.GetType().GetMethod(functionToCall).Invoke(target, null);
     }
 }

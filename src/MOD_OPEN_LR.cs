@@ -56,17 +56,17 @@ public class MOD_OPEN_LR : MonoBehaviour
             closedY = this.gameObject.transform.position.y;
             closedZ = this.gameObject.transform.position.z;
 
-            // With x at 10 and localScale.x of 2, closedX is 10.1 and openedX is 12.75. Reversed,
-            // closedX is 9.9 and openedX is 8.75.
+            // With x at 10 and localScale.x of 2, closedX is 10.1 and openedX is 7.25. Reversed,
+            // closedX is 9.9 and openedX is 11.25.
             if (reverseDir == false)
             {
-                openedX = this.gameObject.transform.position.x + (doorWidth + 0.75f);
+                openedX = this.gameObject.transform.position.x - (doorWidth + 0.75f);
             }
             if (reverseDir == true)
             {
                 // Reversed travel uses doorWidth minus 0.75 rather than plus. With a width of 2
                 // that gives 1.25 instead of 2.75.
-                openedX = this.gameObject.transform.position.x - (doorWidth - 0.75f);
+                openedX = this.gameObject.transform.position.x + (doorWidth - 0.75f);
             }
             openedY = this.gameObject.transform.position.y;
             openedZ = this.gameObject.transform.position.z;
@@ -90,11 +90,11 @@ public class MOD_OPEN_LR : MonoBehaviour
             openedX = this.gameObject.transform.position.x;
             if (reverseDir == false)
             {
-                openedY = this.gameObject.transform.position.y + (doorWidth + 0.75f);
+                openedY = this.gameObject.transform.position.y - (doorWidth + 0.75f);
             }
             if (reverseDir == true)
             {
-                openedY = this.gameObject.transform.position.y - (doorWidth - 0.75f);
+                openedY = this.gameObject.transform.position.y + (doorWidth - 0.75f);
             }
 
             openedZ = this.gameObject.transform.position.z;
@@ -119,11 +119,11 @@ public class MOD_OPEN_LR : MonoBehaviour
             openedY = this.gameObject.transform.position.y;
             if (reverseDir == false)
             {
-                openedZ = this.gameObject.transform.position.z + (doorWidth + 0.75f);
+                openedZ = this.gameObject.transform.position.z - (doorWidth + 0.75f);
             }
             if (reverseDir == true)
             {
-                openedZ = this.gameObject.transform.position.z - (doorWidth - 0.75f);
+                openedZ = this.gameObject.transform.position.z + (doorWidth - 0.75f);
             }
         }
 
@@ -245,8 +245,7 @@ public class MOD_OPEN_LR : MonoBehaviour
             }
         }
         // Opening steps 0.1 units per frame and sets isOpen on the first frame its comparison
-        // against the opened point fails. If both flags are set, the closing block and this block
-        // both run in the same frame.
+        // against the opened point fails.
         if (this.isOpening == true)
         {
             if (this.openDir == "X")
@@ -348,15 +347,17 @@ public class MOD_OPEN_LR : MonoBehaviour
     }
 
     /// <summary>
-    /// These only raise a flag, and Update does the moving. Neither one clears the opposite flag.
+    /// These only raise a flag, and Update does the moving. Each one ends the opposite motion.
     /// </summary>
     public void OpenDoor()
     {
         this.isOpening = true;
+        this.isClosing = false;
     }
     public void CloseDoor()
     {
         this.isClosing = true;
+        this.isOpening = false;
     }
 
     /// <summary>
@@ -370,6 +371,7 @@ public class MOD_OPEN_LR : MonoBehaviour
         {
             CORE_DEBUG.DebugFeedback("Door is opening!");
             this.isOpening = true;
+            this.isClosing = false;
         }
     }
     /// <summary>
@@ -382,6 +384,7 @@ public class MOD_OPEN_LR : MonoBehaviour
         {
             CORE_DEBUG.DebugFeedback("Door is closing!");
             this.isClosing = true;
+            this.isOpening = false;
         }
     }
 }

@@ -129,12 +129,13 @@ namespace UnityEngine
         public Transform transform { get { Rigidbody body = rigidbody; return body != null ? body.transform : collider?.transform; } }
     }
 
+    // What was hit: its collider, and the object of its Rigidbody where it has one.
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
         public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+        public Transform transform { get { return rigidbody != null ? rigidbody.transform : collider.transform; } }
+        public GameObject gameObject { get { return transform.gameObject; } }
     }
 
     public static class Physics
@@ -160,13 +161,6 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
         {
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance);
-        }
-
-        internal static bool Overlap(Collider a, Collider b)
-        {
-            a.WorldBounds(out Vector3 amin, out Vector3 amax);
-            b.WorldBounds(out Vector3 bmin, out Vector3 bmax);
-            return amin.x < bmax.x && amax.x > bmin.x && amin.y < bmax.y && amax.y > bmin.y && amin.z < bmax.z && amax.z > bmin.z;
         }
     }
 }

@@ -48,9 +48,7 @@ public class ConsoleTests : GameTest
         Assert.NotNull(Find("cube1"));
         Assert.Contains("BUILD OBJECT: FAILED, NO SUCH OBJECT!", Output);
 
-        Enter("crate", "rename", "box", "relabel");
-        Run("hold LeftShift", "type POWER", "press Return", "release LeftShift");
-        Enter("move x", "2");
+        Enter("crate", "rename", "box", "relabel", "POWER", "move x", "2");
         GameObject box = Find("box");
         Assert.Equal("POWER", box.tag);
         Assert.Equal(new Vector3(5, 0, 2), box.transform.position);

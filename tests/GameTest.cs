@@ -19,7 +19,7 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
     static readonly List<(FieldInfo field, object value)> statics = Snapshot();
-    readonly TextWriter console = Console.Out;
+    readonly TextWriter console = System.Console.Out;
     readonly StringWriter output = new StringWriter();
     protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "room-tests", Guid.NewGuid().ToString("N"));
 
@@ -38,7 +38,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         foreach (var (field, value) in statics) field.SetValue(null, value);
-        Console.SetOut(output);
+        System.Console.SetOut(output);
         Engine.DataPath = dataPath;
         Program.Start();
         Run("wait 1");
@@ -46,7 +46,7 @@ public abstract class GameTest : IDisposable
 
     public void Dispose()
     {
-        Console.SetOut(console);
+        System.Console.SetOut(console);
         if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
     }
 
@@ -57,10 +57,23 @@ public abstract class GameTest : IDisposable
         foreach (string line in lines) Program.Run(line);
     }
 
-    /// <summary>Types each entry into the open console and presses Enter.</summary>
+    /// <summary>Types each entry into the open console and presses Enter, holding Shift for an
+    /// upper-case entry as the console lower-cases what is typed.</summary>
     protected static void Enter(params string[] entries)
     {
-        foreach (string entry in entries) Run("type " + entry, "press Return");
+        foreach (string entry in entries)
+        {
+            if (entry.Any(char.IsUpper)) Run("hold LeftShift", "type " + entry, "press Return", "release LeftShift");
+            else Run("type " + entry, "press Return");
+        }
+    }
+
+    /// <summary>Runs console entries with the console opened and closed around them, then a frame.</summary>
+    protected static void Console(params string[] entries)
+    {
+        Run("press BackQuote");
+        Enter(entries);
+        Run("press BackQuote", "wait 1");
     }
 
     /// <summary>Frees the cursor if it is locked and moves the pointer onto the object.</summary>

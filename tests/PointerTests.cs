@@ -6,17 +6,10 @@ using Xunit;
 /// <summary>Pointer, keys and clicks: jobs J6, J13 to J18 and J22.</summary>
 public class PointerTests : GameTest
 {
-    static void ConsoleCommand(string command)
-    {
-        Run("press BackQuote");
-        Enter(command);
-        Run("press BackQuote");
-    }
-
     [Fact]
     public void J6_APoweredButtonMovesInRunsItsCommandRaisesItsRadioButtonAndSpringsBack()
     {
-        ConsoleCommand("power on");
+        Console("power on");
         float a = Find("BUTTON A").transform.position.z, b = Find("BUTTON B").transform.position.z;
         PointAt("BUTTON A");
         Run("press E");
@@ -37,7 +30,6 @@ public class PointerTests : GameTest
         Assert.Equal("NO POWER!", Text("LAST_MESSAGE"));
         Assert.False(Get<MOD_PRESS>("BUTTON A").depressed);
         Assert.Equal(a, Find("BUTTON A").transform.position.z);
-        Assert.True(Find("ROOM_LIGHT").activeSelf);
     }
 
     [Fact]
@@ -186,7 +178,7 @@ public class PointerTests : GameTest
     [Fact]
     public void J18_TheRightCodeClickedKeyByKeyUnlocksTheDoorsAndStopsTheCountdown()
     {
-        ConsoleCommand("power on");
+        Console("power on");
         int[] code = Get<MOD_ENTRY_CODE>("KEYPAD").entryCodes.ToArray();
         foreach (int digit in code)
         {
@@ -214,6 +206,7 @@ public class PointerTests : GameTest
     [Fact]
     public void AWrongDigitIsTintedAndTheEnterKeyRelocksTheDoors()
     {
+        Console("power on");
         int[] code = Get<MOD_ENTRY_CODE>("KEYPAD").entryCodes.ToArray();
         int wrong = (code[0] + 1) % 10;
         ClickOn("KEY " + wrong);
