@@ -124,24 +124,36 @@ namespace PlayerHost
             Transform floor = Make("ROOM_FLOOR", room.transform).transform;
             Transform walls = Make("ROOM_WALLS", room.transform).transform;
             Block("ROOM_GROUND", floor, new Vector3(0, -1.01f, 0), new Vector3(40, 1, 40), grey, "ROOM_GROUND");
-            Block("ROOM_CEILING", room.transform, new Vector3(0, 5.5f, 0), new Vector3(40, 1, 40), white, "ROOM_CEILING");
-            GameObject wallPrefab = Prefab("scifi/wall", Block("wall", null, Vector3.zero, new Vector3(40, 6, 1), wallMat, "ROOM_WALL"));
-            wallPrefab.AddComponent<MOD_SPECIAL_OBJECT>().prefab = "wall";
-            wallPrefab.AddComponent<ENTITY_DATA>();
-            for (int i = 0; i < 4; i++)
+            // walls and ceilings are on layer 2 (Ignore Raycast), as the build mode puts them
+            Block("ROOM_CEILING", room.transform, new Vector3(0, 5.5f, 0), new Vector3(40, 1, 40), white, "ROOM_CEILING").layer = 2;
+            GameObject Wall(string name, Transform parent)
             {
-                GameObject wall = Block("wall " + (i + 1), walls, Vector3.zero, new Vector3(40, 6, 1), wallMat, "ROOM_WALL");
-                wall.transform.position = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 2, 20);
-                wall.transform.rotation = Quaternion.Euler(0, 90 * i, 0);
+                GameObject wall = Block(name, parent, Vector3.zero, new Vector3(40, 6, 1), wallMat, "ROOM_WALL");
+                wall.layer = 2;
                 var special = wall.AddComponent<MOD_SPECIAL_OBJECT>();
                 special.prefab = "wall";
                 special.objectID = "wall";
+                special.objectOrigCost = 200;
+                wall.AddComponent<SIM_OBJECT_ACCESS>().OBJECT_MESH_A = wall.GetComponent<MeshRenderer>();
                 wall.AddComponent<ENTITY_DATA>();
+                return wall;
+            }
+            Prefab("scifi/wall", Wall("wall", null));
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject wall = Wall("wall " + (i + 1), walls);
+                wall.transform.position = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 2, 20);
+                wall.transform.rotation = Quaternion.Euler(0, 90 * i, 0);
             }
 
             GameObject pivot = Entity("pivot", objects, new Vector3(0, 0, 2), white, "crate", 100);
             Entity("crate", objects, new Vector3(3, 0, 2), white, "crate", 100);
             Prefab("scifi/crate", Entity("crate", null, Vector3.zero, white, "crate", 100));
+            GameObject screenPrefab = Entity("screen", null, Vector3.zero, darkGrey, "screen", 300, "ROOM_PUZZLES");
+            screenPrefab.GetComponent<SIM_OBJECT_ACCESS>().OBJECT_TEXT = Make("screen text", screenPrefab.transform, new Vector3(0, 0, -0.6f)).AddComponent<TextMeshPro>();
+            screenPrefab.AddComponent<MOD_POWER>().powerLevel = 1;
+            Block("screen panel", screenPrefab.transform, new Vector3(0, 0.75f, 0), new Vector3(0.8f, 0.5f, 0.2f), white);
+            Prefab("scifi/screen", screenPrefab);
             Prefab("cube", Block("cube", null, Vector3.zero, Vector3.one, white, "OBJECTS")).AddComponent<HIGHLIGHT_OBJECT>();
 
             // ---- puzzles, on a board 3 units in front of the player ----
@@ -512,7 +524,7 @@ namespace PlayerHost
 
             // build mode
             var sim = simController.AddComponent<SIM_CONTROLLER>();
-            var simCamObject = Make("SimCam", simCamController.transform, new Vector3(0, 20, 0));
+            var simCamObject = Make("SimCam", simCamController.transform, new Vector3(0, 20, 0), "MainCamera");
             simCamObject.transform.rotation = Quaternion.Euler(90, 0, 0);
             var simCam = simCamObject.AddComponent<Camera>();
             simCam.enabled = false;
@@ -569,7 +581,7 @@ namespace PlayerHost
             sim.SIM_UI_OBJECT_TAG_FIELD = Dropdown("SIM_UI_OBJECT_TAG_FIELD", selection, "OBJECTS", "ROOM_PUZZLES", "POWER", "Untagged").gameObject;
             sim.SIM_UI_OBJECT_VALUE = ScreenText<TextMeshProUGUI>("SIM_UI_OBJECT_VALUE", selection, "VALUE: $0");
             sim.SIM_UI_SELL_BUTTON = Make("SIM_UI_SELL_BUTTON", selection);
-            sim.SIM_MODE_BUILD_SELECTOR = Dropdown("SIM_MODE_BUILD_SELECTOR", simUI, "crate", "wall").gameObject;
+            sim.SIM_MODE_BUILD_SELECTOR = Dropdown("SIM_MODE_BUILD_SELECTOR", simUI, "crate", "screen", "wall").gameObject;
             sim.SIM_MODE_BUILD_CUBE = Make("SIM_MODE_BUILD_CUBE");
             sim.SIM_MODE_BUILD_CUBE.SetActive(false);
             sim.DATA_MANAGER_UI = dataManagerUI;

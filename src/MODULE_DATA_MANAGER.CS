@@ -61,7 +61,7 @@ public class MODULE_DATA_MANAGER : MonoBehaviour
         
         foreach (ENTITY_DATA p in allData)
         {
-            GameObject.Destroy(p);
+            GameObject.Destroy(p.gameObject);
         }
         
         level = new MODULE_ROOM_DATA();
@@ -177,7 +177,7 @@ public class MODULE_DATA_MANAGER : MonoBehaviour
         string data = JsonUtility.ToJson(level);
 
         string writePath = Application.dataPath + "/escapeRooms/";
-        levelFile += ".escaperoom";
+        string fileName = levelFile + ".escaperoom";
 
         if (!Directory.Exists(writePath))
         {
@@ -185,7 +185,7 @@ public class MODULE_DATA_MANAGER : MonoBehaviour
         }
 
         //Define the file path
-        writePath = Path.Combine(writePath, levelFile);
+        writePath = Path.Combine(writePath, fileName);
 
         //Create the file, or overwrite if the file exists.
         if (File.Exists(writePath))
@@ -195,6 +195,6 @@ public class MODULE_DATA_MANAGER : MonoBehaviour
 
         File.WriteAllText(writePath, data);
 
-        CORE_DEBUG.DebugFeedback(levelFile + " saved to Escape Rooms folder.");
+        CORE_DEBUG.DebugFeedback(fileName + " saved to Escape Rooms folder.");
     }
 }

@@ -121,7 +121,7 @@ namespace UnityEngine
             double d = radians * 180.0 / Math.PI % 360.0;
             if (d < 0) d += 360.0;
             if (d > 359.9995) d = 0;
-            return (float)Math.Round(d, 4);
+            return (float)Math.Round(d, 4) + 0f;
         }
 
         public static Quaternion Inverse(Quaternion q) { q = q.Normalized(); return new Quaternion(-q.x, -q.y, -q.z, q.w); }

@@ -77,10 +77,14 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>Frees the cursor if it is locked and moves the pointer onto the object.</summary>
-    protected static void PointAt(string name)
+    protected static void PointAt(string name) { PointAt(Find(name)); }
+
+    protected static void PointAt(GameObject target)
     {
-        if (Cursor.lockState == CursorLockMode.Locked) Run(MODULE_INTERACTION.MOUSE_IS_LOCKED ? "press LeftAlt" : "press M");
-        Vector3 screen = Camera.main.WorldToScreenPoint(Find(name).transform.position);
+        // M frees it, but types into an open console: there Alt does, once its flag says locked.
+        if (Cursor.lockState == CursorLockMode.Locked) Run(CORE_CONSOLE.isOn ? "press LeftAlt" : "press M");
+        if (Cursor.lockState == CursorLockMode.Locked) Run("press LeftAlt");
+        Vector3 screen = Camera.main.WorldToScreenPoint(target.transform.position);
         Run("mouse " + (int)screen.x + " " + (int)screen.y);
     }
 
