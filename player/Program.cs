@@ -59,9 +59,9 @@ namespace PlayerHost
             }
             for (int i = 0; i < frames; i++)
             {
-                string scene = Engine.SceneName;
+                int loads = Engine.SceneLoads;
                 Engine.Frame();
-                if (Engine.SceneName != scene) Console.WriteLine("Scene " + Engine.SceneName);
+                if (Engine.SceneLoads != loads) Console.WriteLine("Scene " + Engine.SceneName);
                 ScreenTexts(true);
                 if (Engine.QuitRequested)
                 {

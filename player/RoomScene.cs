@@ -105,6 +105,10 @@ namespace PlayerHost
             var character = player.AddComponent<CHARACTER_CONTROLLER>();
             GameObject playerCamera = Make("PlayerCamera", player.transform, Vector3.zero, "MainCamera");
             var camera = playerCamera.AddComponent<Camera>();
+            playerCamera.layer = 2;
+            var cameraCollider = playerCamera.AddComponent<BoxCollider>();
+            cameraCollider.isTrigger = true;
+            cameraCollider.size = new Vector3(0.2f, 0.2f, 0.2f);
             playerCamera.AddComponent<CAMERA_CONTROLLER>().playerCam = camera;
             GameObject hand = Make("PLAYER_HAND", playerCamera.transform, new Vector3(0.4f, -0.3f, 1f));
             hand.layer = 2;
@@ -352,6 +356,71 @@ namespace PlayerHost
             cull.AddComponent<CULL_EM>();
             Carried("airball", new Vector3(-16, 0.5f, -6), 0.3f, white).AddComponent<BULLET_AIRBALL>();
             Block("junk", null, new Vector3(-16, 0.5f, -8), new Vector3(0.5f, 0.5f, 0.5f), grey).AddComponent<DESTROY>();
+            // ---- travel and the rest ----
+            GameObject computer = Block("MAINTENANCE COMPUTER", null, new Vector3(-5, 0.5f, -2), Vector3.one, darkGrey);
+            computer.GetComponent<BoxCollider>().isTrigger = true;
+            computer.GetComponent<BoxCollider>().size = new Vector3(3, 2, 3);
+            Machine(computer).hasPower = true;
+            var maintenance = computer.AddComponent<ACCESS_MAINTENANCE_COMPUTER>();
+            maintenance.MAINTENANCE_COMPUTER_ON_MAT = green;
+            maintenance.MAINTENANCE_COMPUTER_OFF_MAT = darkGrey;
+            maintenance.MAINTENANCE_COMPUTER_DISPLAY = Make("MAINTENANCE DISPLAY", computer.transform, new Vector3(0, 1, 0));
+            maintenance.MAINTENANCE_COMPUTER_DISPLAY_TEXT = Make("MAINTENANCE TEXT", maintenance.MAINTENANCE_COMPUTER_DISPLAY.transform).AddComponent<TextMeshPro>();
+            maintenance.MAINTENANCE_COMPUTER_DISPLAY.SetActive(false);
+            maintenance.SCREEN_WHITE = white;
+            maintenance.SCREEN_BLACK = Mat("SCREEN_BLACK", Color.black);
+            maintenance.SCREEN_EMPTY_ROOM = Mat("SCREEN_EMPTY_ROOM", new Color(0.2f, 0.2f, 0.3f));
+            maintenance.SCREEN_ROOM_A = Mat("SCREEN_ROOM_A", new Color(0.9f, 0.6f, 0.2f));
+            maintenance.SCREEN_ROOM_B = Mat("SCREEN_ROOM_B", new Color(0.2f, 0.6f, 0.9f));
+            maintenance.SCREEN_ROOM_C = Mat("SCREEN_ROOM_C", new Color(0.6f, 0.9f, 0.2f));
+            maintenance.SCREEN_ROOM_D = Mat("SCREEN_ROOM_D", new Color(0.9f, 0.2f, 0.6f));
+            maintenance.SCREEN_ROOM_E = Mat("SCREEN_ROOM_E", new Color(0.6f, 0.2f, 0.9f));
+            GameObject Panel(string name, float x)
+            {
+                GameObject g = Make(name, null, new Vector3(x, 2, -4));
+                g.AddComponent<MeshRenderer>().sharedMaterial = white;
+                return g;
+            }
+            TextMeshPro ScreenDisplay(GameObject screen)
+            {
+                GameObject display = Make(screen.name + "_DISPLAY", screen.transform, new Vector3(0, 0, -0.1f));
+                var text = Make(screen.name + "_DISPLAY_TEXT", display.transform).AddComponent<TextMeshPro>();
+                display.SetActive(false);
+                return text;
+            }
+            GameObject Zone(string name, Vector3 position)
+            {
+                GameObject zone = Make(name, null, position);
+                var zoneCollider = zone.AddComponent<BoxCollider>();
+                zoneCollider.isTrigger = true;
+                zoneCollider.size = new Vector3(2, 2, 2);
+                zone.AddComponent<ROOM_ACCESS_ZONE>();
+                return zone;
+            }
+            maintenance.ERS1_SCREENA = Panel("ERS1_SCREENA", -7);
+            maintenance.ERS1_SCREENB = Panel("ERS1_SCREENB", -6);
+            maintenance.ERS1_SCREENB_DISPLAY_TEXT = ScreenDisplay(maintenance.ERS1_SCREENB);
+            maintenance.ERS1_SCREENB_DISPLAY = maintenance.ERS1_SCREENB_DISPLAY_TEXT.transform.parent.gameObject;
+            maintenance.ERS2_SCREENA = Panel("ERS2_SCREENA", -4);
+            maintenance.ERS2_SCREENB = Panel("ERS2_SCREENB", -3);
+            maintenance.ERS2_SCREENB_DISPLAY_TEXT = ScreenDisplay(maintenance.ERS2_SCREENB);
+            maintenance.ERS2_SCREENB_DISPLAY = maintenance.ERS2_SCREENB_DISPLAY_TEXT.transform.parent.gameObject;
+            maintenance.ERS1_ACCESS_ZONE = Zone("ERS1 ZONE", new Vector3(-9, 0, 2));
+            maintenance.ERS2_ACCESS_ZONE = Zone("ERS2 ZONE", new Vector3(-9, 0, -2));
+
+            Block("SUITE DOOR", null, new Vector3(4, 1, -8), new Vector3(2, 3, 0.2f), darkGrey).AddComponent<ENTER_DOOR>().leadsTo = "Suite";
+            Block("EXIT PORTAL", null, new Vector3(8, 0.5f, -12), Vector3.one, darkGrey).AddComponent<EXIT_GAME_PORTAL>();
+            GameObject escape = Make("ESCAPE ZONE", null, new Vector3(0, 0, 14));
+            var escapeZone = escape.AddComponent<BoxCollider>();
+            escapeZone.isTrigger = true;
+            escapeZone.size = new Vector3(4, 3, 2);
+            var escapeBanner = escape.AddComponent<ESCAPE_EM>();
+            var demo = Make("DEMO RESET").AddComponent<ERS_SCIFI_DEMO>();
+            demo.charController = player;
+            demo.resetDemo = Make("SPAWN").transform;
+            Block("WEB IMAGE", null, new Vector3(2.5f, 1.5f, 3), new Vector3(0.8f, 0.4f, 0.1f), white).AddComponent<MOD_RENDER_URL_IMAGE>().url =
+                System.IO.Path.Combine(System.AppContext.BaseDirectory, "placeholder.png");
+
             Block("HOVER SIGN", null, new Vector3(0.8f, 1.2f, 3), small, lampMat).AddComponent<MOD_HOVER_MESSAGE>().hoverMessage = "PRESS E TO PICK THINGS UP";
 
             GameObject countDown = Make("count down", null, new Vector3(0, 3, 12));
@@ -445,6 +514,7 @@ namespace PlayerHost
 
             // UI texts
             var messageInfo = ScreenText<TextMeshProUGUI>("MESSAGE_INFO", ui.transform);
+            escapeBanner.messageInfo = messageInfo;
             var editMode = ScreenText<TextMeshProUGUI>("EDIT_MODE", ui.transform, "PLAY MODE");
             var lastMessage = ScreenText<TextMeshProUGUI>("LAST_MESSAGE", ui.transform);
             var toolText = ScreenText<TextMeshProUGUI>("TOOL_TEXT", ui.transform, "TOOL: NONE");
@@ -512,6 +582,7 @@ namespace PlayerHost
             coreAccess.CONSOLE_ENTRY = ScreenText<TextMeshProUGUI>("CONSOLE_ENTRY", core.transform);
             coreAccess.CONSOLE_ENTRY.gameObject.SetActive(false);
             coreAccess.CORE_DEBUG_LAST_MESSAGE = lastMessage;
+            core.AddComponent<CORE_DEBUG>();
             var console = core.AddComponent<CORE_CONSOLE>();
             console.DEBUG_EDIT_MODE = editMode;
             console.playerHand = hand;
