@@ -47,6 +47,15 @@ namespace PlayerHost
             return g;
         }
 
+        // Makes the object's box collider, added where it has none, a trigger of that size.
+        static GameObject Trigger(GameObject g, Vector3 size)
+        {
+            var box = g.GetComponent<BoxCollider>() ?? g.AddComponent<BoxCollider>();
+            box.isTrigger = true;
+            box.size = size;
+            return g;
+        }
+
         static T ScreenText<T>(string name, Transform parent, string text = "") where T : TMP_Text
         {
             var t = Make(name, parent).AddComponent<T>();
@@ -106,15 +115,11 @@ namespace PlayerHost
             GameObject playerCamera = Make("PlayerCamera", player.transform, Vector3.zero, "MainCamera");
             var camera = playerCamera.AddComponent<Camera>();
             playerCamera.layer = 2;
-            var cameraCollider = playerCamera.AddComponent<BoxCollider>();
-            cameraCollider.isTrigger = true;
-            cameraCollider.size = new Vector3(0.2f, 0.2f, 0.2f);
+            Trigger(playerCamera, new Vector3(0.2f, 0.2f, 0.2f));
             playerCamera.AddComponent<CAMERA_CONTROLLER>().playerCam = camera;
             GameObject hand = Make("PLAYER_HAND", playerCamera.transform, new Vector3(0.4f, -0.3f, 1f));
             hand.layer = 2;
-            var handCollider = hand.AddComponent<BoxCollider>();
-            handCollider.isTrigger = true;
-            handCollider.size = new Vector3(0.2f, 0.2f, 0.2f);
+            Trigger(hand, new Vector3(0.2f, 0.2f, 0.2f));
             character.playerHand = hand;
 
             // ---- the room ----
@@ -258,9 +263,7 @@ namespace PlayerHost
             MOD_SLIDING_DOOR SlidingDoor(string name, Vector3 position, bool locked)
             {
                 GameObject doors = Make(name, null, position);
-                var doorsCollider = doors.AddComponent<BoxCollider>();
-                doorsCollider.isTrigger = true;
-                doorsCollider.size = new Vector3(4, 3, 4);
+                Trigger(doors, new Vector3(4, 3, 4));
                 var sliding = doors.AddComponent<MOD_SLIDING_DOOR>();
                 sliding.doorsAreLocked = locked;
                 sliding.leftDoor = Make(name + " LEFT", doors.transform, new Vector3(-0.75f, 1, 0)).transform;
@@ -275,8 +278,7 @@ namespace PlayerHost
 
             // doors of other kinds
             GameObject slideDoor = Block("SLIDE DOOR", null, new Vector3(10, 1, 3), new Vector3(2, 2, 0.2f), darkGrey);
-            slideDoor.GetComponent<BoxCollider>().isTrigger = true;
-            slideDoor.GetComponent<BoxCollider>().size = new Vector3(3, 1, 10);
+            Trigger(slideDoor, new Vector3(3, 1, 10));
             slideDoor.AddComponent<MOD_OPEN_LR>();
             GameObject hatch = Block("HATCH", null, new Vector3(12, 0.5f, -3), new Vector3(1.5f, 1, 1.5f), darkGrey);
             hatch.GetComponent<BoxCollider>().isTrigger = true;
@@ -286,15 +288,12 @@ namespace PlayerHost
             gate.AddComponent<MeshRenderer>().sharedMaterial = darkGrey;
             gate.AddComponent<OPEN_CLOSE_OBJECT>();
             GameObject plate = Block("plate", null, new Vector3(10, -0.45f, -3), new Vector3(1.5f, 0.07f, 1.5f), grey);
-            plate.GetComponent<BoxCollider>().isTrigger = true;
-            plate.GetComponent<BoxCollider>().size = new Vector3(1, 20, 1);
+            Trigger(plate, new Vector3(1, 20, 1));
             plate.AddComponent<PRESSURE_PLATE>().linkedTo = gate;
 
             // cats: eight in the box, one outside; each has two colliders, so each counts twice
             GameObject catBox = Make("cat box", null, new Vector3(-10, 0, -10));
-            var catZone = catBox.AddComponent<BoxCollider>();
-            catZone.isTrigger = true;
-            catZone.size = new Vector3(4, 2, 4);
+            Trigger(catBox, new Vector3(4, 2, 4));
             var cats = catBox.AddComponent<CAT_IN_A_BOX>();
             cats.doors = catDoors.gameObject;
             cats.roomClue = Make("CAT CLUE", catBox.transform, new Vector3(0, 2, 0)).AddComponent<TextMeshPro>();
@@ -310,9 +309,7 @@ namespace PlayerHost
 
             // counters and calls
             GameObject scoreZone = Make("score zone", null, new Vector3(10, 0, -8));
-            var scoreCollider = scoreZone.AddComponent<BoxCollider>();
-            scoreCollider.isTrigger = true;
-            scoreCollider.size = new Vector3(1.5f, 1.5f, 1.5f);
+            Trigger(scoreZone, new Vector3(1.5f, 1.5f, 1.5f));
             var increment = scoreZone.AddComponent<MOD_INCREMENT>();
             increment.displayText3D = Make("SCORE", scoreZone.transform, new Vector3(0, 2, 0)).AddComponent<TextMeshPro>();
             increment.displayText3D.text = "0";
@@ -342,24 +339,19 @@ namespace PlayerHost
 
             // touch effects
             GameObject lockdown = Make("LOCKDOWN", null, new Vector3(-14, 0.5f, -2));
-            var lockdownZone = lockdown.AddComponent<BoxCollider>();
-            lockdownZone.isTrigger = true;
-            lockdownZone.size = new Vector3(1.5f, 1.5f, 1.5f);
+            Trigger(lockdown, new Vector3(1.5f, 1.5f, 1.5f));
             var lockdownScript = lockdown.AddComponent<MOD_LOCKDOWN>();
             lockdownScript.targetLight = light;
             lockdownScript.targetColor = new Color32(255, 128, 0, 255);
             Block("MIDAS", null, new Vector3(-14, 0.5f, 2), Vector3.one, darkGrey).AddComponent<MOD_MIDAS_TOUCH>().matToPaint = Mat("MAT_GOLD", new Color(1, 0.84f, 0));
             GameObject cull = Make("CULL", null, new Vector3(-16, 0.5f, -14));
-            var cullZone = cull.AddComponent<BoxCollider>();
-            cullZone.isTrigger = true;
-            cullZone.size = new Vector3(1.5f, 1.5f, 1.5f);
+            Trigger(cull, new Vector3(1.5f, 1.5f, 1.5f));
             cull.AddComponent<CULL_EM>();
             Carried("airball", new Vector3(-16, 0.5f, -6), 0.3f, white).AddComponent<BULLET_AIRBALL>();
             Block("junk", null, new Vector3(-16, 0.5f, -8), new Vector3(0.5f, 0.5f, 0.5f), grey).AddComponent<DESTROY>();
             // ---- travel and the rest ----
             GameObject computer = Block("MAINTENANCE COMPUTER", null, new Vector3(-5, 0.5f, -2), Vector3.one, darkGrey);
-            computer.GetComponent<BoxCollider>().isTrigger = true;
-            computer.GetComponent<BoxCollider>().size = new Vector3(3, 2, 3);
+            Trigger(computer, new Vector3(3, 2, 3));
             Machine(computer).hasPower = true;
             var maintenance = computer.AddComponent<ACCESS_MAINTENANCE_COMPUTER>();
             maintenance.MAINTENANCE_COMPUTER_ON_MAT = green;
@@ -391,9 +383,7 @@ namespace PlayerHost
             GameObject Zone(string name, Vector3 position)
             {
                 GameObject zone = Make(name, null, position);
-                var zoneCollider = zone.AddComponent<BoxCollider>();
-                zoneCollider.isTrigger = true;
-                zoneCollider.size = new Vector3(2, 2, 2);
+                Trigger(zone, new Vector3(2, 2, 2));
                 zone.AddComponent<ROOM_ACCESS_ZONE>();
                 return zone;
             }
@@ -411,9 +401,7 @@ namespace PlayerHost
             Block("SUITE DOOR", null, new Vector3(4, 1, -8), new Vector3(2, 3, 0.2f), darkGrey).AddComponent<ENTER_DOOR>().leadsTo = "Suite";
             Block("EXIT PORTAL", null, new Vector3(8, 0.5f, -12), Vector3.one, darkGrey).AddComponent<EXIT_GAME_PORTAL>();
             GameObject escape = Make("ESCAPE ZONE", null, new Vector3(0, 0, 14));
-            var escapeZone = escape.AddComponent<BoxCollider>();
-            escapeZone.isTrigger = true;
-            escapeZone.size = new Vector3(4, 3, 2);
+            Trigger(escape, new Vector3(4, 3, 2));
             var escapeBanner = escape.AddComponent<ESCAPE_EM>();
             var demo = Make("DEMO RESET").AddComponent<ERS_SCIFI_DEMO>();
             demo.charController = player;
@@ -465,17 +453,13 @@ namespace PlayerHost
                 float x = -10 - (letter[0] - 'A');
                 GameObject box = Make("FUSE_BOX_" + letter, null, new Vector3(x, 0.5f, 6));
                 GameObject slot = Make("slot " + letter.ToLower(), box.transform);
-                var slotCollider = slot.AddComponent<BoxCollider>();
-                slotCollider.isTrigger = true;
-                slotCollider.size = new Vector3(0.6f, 0.6f, 0.6f);
+                Trigger(slot, new Vector3(0.6f, 0.6f, 0.6f));
                 slot.AddComponent<MOD_FUSE_SLOT>().whichFuse = letter;
                 Make("fuseSlot" + letter, null, new Vector3(x, 2, 7)).AddComponent<PUZZLE_FUSES>();
                 Special(Carried("fuse " + letter.ToLower(), new Vector3(x, 0.5f, 6), 0.3f, lampMat), "fuse", "power fuse").AddComponent<MOD_POWER>();
             }
             GameObject lockIn = Make("LOCK_IN", null, new Vector3(-14, 0.5f, 6));
-            var lockInZone = lockIn.AddComponent<BoxCollider>();
-            lockInZone.isTrigger = true;
-            lockInZone.size = new Vector3(1.5f, 1.5f, 1.5f);
+            Trigger(lockIn, new Vector3(1.5f, 1.5f, 1.5f));
             var lockInScript = lockIn.AddComponent<MOD_LOCK_IN>();
             lockInScript.doorToLock = exit.gameObject;
             lockInScript.countDownToStart = countDown;
@@ -604,9 +588,7 @@ namespace PlayerHost
             simCamScript.simCam = simCam;
             simCamController.AddComponent<SIM_CAM_CONTROLLER>();
             GameObject enterRoom = Make("ENTER_ROOM", null, new Vector3(0, 0, -6));
-            var enterRoomZone = enterRoom.AddComponent<BoxCollider>();
-            enterRoomZone.isTrigger = true;
-            enterRoomZone.size = new Vector3(3, 2, 2);
+            Trigger(enterRoom, new Vector3(3, 2, 2));
             enterRoom.AddComponent<ENTER_ROOM>().SIMCAM = simCamController;
 
             // static cameras, one on each wall, for MODULE_GAME.staticCamsOn
