@@ -108,7 +108,8 @@ public class CORE_CONSOLE : MonoBehaviour
             if (cont == 1)
             {
                 // This only runs when no handler moved the console into a follow-up step or gave
-                // feedback, so words like "build" or "light off" are not also looked up as object names.
+                // feedback, so words like "build" or "light off" are not also looked up as object
+                // names.
                 if (commandTier == 1 && CORE.GetComponent<CORE_ACCESS>().CORE_DEBUG_LAST_MESSAGE.text == "")
                 {
                     Debug.Log("looking for object...");
