@@ -95,7 +95,7 @@ namespace PlayerHost
                 return;
             }
             try { method.Invoke(component, parts.Length > 2 ? new object[] { parts[2] } : null); }
-            catch (TargetInvocationException e) { Console.WriteLine("Exception: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+            catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
         }
 
         // field NAME|VALUE
