@@ -28,8 +28,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetKeyDown(string name) { return down.Contains(KeyFromName(name)); }
-        public static bool GetKey(string name) { return held.Contains(KeyFromName(name)); }
-        public static bool GetKeyUp(string name) { return up.Contains(KeyFromName(name)); }
 
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
@@ -87,7 +85,7 @@ namespace UnityEngine
         public static int height { get { return 1080; } }
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
 
     public static class Cursor
     {
@@ -114,8 +112,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Engine.Output(message?.ToString() ?? "Null"); }
-        public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { Log(message); }
     }
 
     public class GUISkin : Object { }

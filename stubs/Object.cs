@@ -159,8 +159,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public sealed class Coroutine { }

@@ -18,7 +18,6 @@ namespace UnityEngine
 
     public class PhysicMaterial : Object
     {
-        public PhysicMaterial() { }
         public PhysicMaterial(string name) { this.name = name; }
     }
 
@@ -98,10 +97,7 @@ namespace UnityEngine
         internal override Vector3 BoxSize { get { return size; } }
     }
 
-    public class SphereCollider : Collider
-    {
-        public float radius = 0.5f;
-    }
+    public class SphereCollider : Collider { }
 
     public class MeshCollider : Collider
     {
@@ -112,7 +108,6 @@ namespace UnityEngine
     {
         public RigidbodyConstraints constraints;
         public bool useGravity = true;
-        public bool isKinematic;
         public float mass = 1f;
         public Vector3 velocity;
 

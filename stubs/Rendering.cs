@@ -57,7 +57,7 @@ namespace UnityEngine
         public int height { get; protected set; }
     }
 
-    public enum TextureFormat { RGBA32, RGB24, DXT1, DXT5 }
+    public enum TextureFormat { RGBA32, DXT1 }
 
     public class Texture2D : Texture
     {
@@ -127,19 +127,13 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public Color color = Color.white;
-        public float intensity = 1f;
     }
-
-    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public float pitch = 1f;
-        public float volume = 1f;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 
     public static class Resources
@@ -153,8 +147,6 @@ namespace UnityEngine
         public string url { get; }
         public byte[] bytes { get; }
         public string error { get; }
-        public bool isDone { get { return true; } }
-        public string text { get { return bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes); } }
 
         // Reads a file:// or plain path, or fetches over http(s); the answer is there at once.
         public WWW(string url)
@@ -178,11 +170,6 @@ namespace UnityEngine
             {
                 error = e.Message;
             }
-        }
-
-        public Texture2D texture
-        {
-            get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; }
         }
 
         public void LoadImageIntoTexture(Texture2D texture) { texture.LoadImage(bytes); }
