@@ -86,6 +86,7 @@ public class CORE_CONSOLE : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Return) && isOn == true)
         {
             int cont = 1;
+            int tierAtEnter = commandTier;
             Debug.Log("return was pressed!");
 
             // Every handler below receives the same trimmed text, and their order matters: a
@@ -107,10 +108,10 @@ public class CORE_CONSOLE : MonoBehaviour
 
             if (cont == 1)
             {
-                // This only runs when no handler moved the console into a follow-up step or gave
-                // feedback, so words like "build" or "light off" are not also looked up as object
-                // names.
-                if (commandTier == 1 && CORE.GetComponent<CORE_ACCESS>().CORE_DEBUG_LAST_MESSAGE.text == "")
+                // This only runs when the console was not in a follow-up step, no handler moved it
+                // into one and none gave feedback, so a prompt's answer and words like "build" or
+                // "light off" are not also looked up as object names.
+                if (tierAtEnter == 1 && commandTier == 1 && CORE.GetComponent<CORE_ACCESS>().CORE_DEBUG_LAST_MESSAGE.text == "")
                 {
                     Debug.Log("looking for object...");
                     if (!GameObject.Find(curCommand))
@@ -146,7 +147,9 @@ public class CORE_CONSOLE : MonoBehaviour
                 command.text = "";
                 commandentry.text = "";
             }
-
+            // This frame's inputString holds the Return ("\n"), which the typing branches below
+            // would append to the cleared command.
+            return;
         }
         //console entry handler
         if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) && isOn == true)

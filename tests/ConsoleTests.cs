@@ -21,6 +21,8 @@ public class ConsoleTests : GameTest
         Assert.Equal(Color.blue, Get<Renderer>("crate").sharedMaterial.color);
         Assert.Equal(Color.white, Get<Renderer>("pivot").sharedMaterial.color);
         Assert.Same(Find("crate"), MODULE_INTERACTION.activeObject_RELAY);
+        Run("type b");
+        Assert.Equal("build", Text("MESSAGE_INFO"));
 
         Run("press BackQuote");
         Assert.Equal("PLAY MODE", Text("EDIT_MODE"));
@@ -54,9 +56,11 @@ public class ConsoleTests : GameTest
         Assert.Equal(new Vector3(5, 0, 2), box.transform.position);
         Enter("relocate", "1", "2", "3");
         Assert.Equal(new Vector3(1, 2, 3), box.transform.position);
-        Enter("move to", "pivot");
-        Assert.Equal(new Vector3(0, 0, 2), box.transform.position);
-        Enter("box", "reset");
+        Enter("move to", "LEVER");
+        Assert.Equal(Find("LEVER").transform.position, box.transform.position);
+        Assert.Same(box, MODULE_INTERACTION.activeObject_RELAY);
+        Assert.DoesNotContain("NO SUCH OBJECT OR COMMAND!", Output);
+        Enter("reset");
         Assert.Equal(new Vector3(3, 0, 2), box.transform.position);
 
         Enter("crate1", "attach to", "pivot");
