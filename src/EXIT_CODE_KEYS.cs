@@ -23,6 +23,9 @@ public class EXIT_CODE_KEYS : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Clicks and the enter key move the panel's currentCodeNo too, so codePos follows it.
+        codePos = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo;
+
         // Every frame without power logs NO POWER, not just when a key is pressed.
         if (codePanel.GetComponent<MOD_POWER>().hasPower)
         {

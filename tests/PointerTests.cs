@@ -194,13 +194,18 @@ public class PointerTests : GameTest
     }
 
     [Fact]
-    public void TheCodeTypedOnTheNumberKeysKeepsItsLastDigit()
+    public void NumberKeysClicksAndTheEnterKeyShareOneCodePositionAndTheLastDigitIsKept()
     {
         int[] code = Get<MOD_ENTRY_CODE>("KEYPAD").entryCodes.ToArray();
-        foreach (int digit in code) Run("press Alpha" + digit);
+        Run("press Alpha" + code[0], "press Alpha" + code[1]);
+        ClickOn("KEY ENTER");
+        Assert.Equal("INCORRECT! :(", Text("LAST_MESSAGE"));
+        ClickOn("KEY " + code[0]);
+        foreach (int digit in code.Skip(1)) Run("press Alpha" + digit);
         Assert.Equal(code, Get<MOD_ENTRY_CODE>("KEYPAD").enteredCode);
         ClickOn("KEY ENTER");
         Assert.Equal("CORRECT! :)", Text("LAST_MESSAGE"));
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]
