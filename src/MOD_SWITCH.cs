@@ -25,7 +25,7 @@ public class MOD_SWITCH : MonoBehaviour
             // Turning off snaps back to the position captured in Start rather than adding
             // moveAmount back, so repeated toggles cannot drift.
             gameObject.transform.position = origPosition;
-            if (property_attachedTo.gameObject != null)
+            if (property_attachedTo != null)
             {
                 property_attachedTo.gameObject.SetActive(false);
             }
@@ -40,7 +40,7 @@ public class MOD_SWITCH : MonoBehaviour
             // Turning on offsets from the current position, not from origPosition; with moveAmount
             // 0.15 and x at 2.0 the switch moves to 1.85.
             gameObject.transform.position = new Vector3(gameObject.transform.position.x - moveAmount, gameObject.transform.position.y, gameObject.transform.position.z);
-            if (property_attachedTo.gameObject != null)
+            if (property_attachedTo != null)
             {
                 property_attachedTo.gameObject.SetActive(true);
             }

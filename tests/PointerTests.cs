@@ -61,6 +61,11 @@ public class PointerTests : GameTest
     [Fact]
     public void J14_InEditModeASwitchIsWiredToALampAndInPlayModeItFlicksTheLamp()
     {
+        PointAt("SWITCH");
+        Run("press E");
+        Assert.Contains("NO OBJECT ASSIGNED TO SWITCH!", Output);
+        Assert.DoesNotContain("Exception", Output);
+
         Run("press BackQuote", "click 2");
         Assert.Null(MODULE_INTERACTION.activeObject_RELAY);
         ClickOn("SWITCH");
@@ -71,13 +76,13 @@ public class PointerTests : GameTest
         float x = Find("SWITCH").transform.position.x;
         PointAt("SWITCH");
         Run("press E");
-        Assert.False(Find("LAMP").activeSelf);
-        Run("press E");
         Assert.True(Find("LAMP").activeSelf);
         Assert.Equal(x - 0.15f, Find("SWITCH").transform.position.x, 4);
+        Run("press E");
+        Assert.False(Find("LAMP").activeSelf);
         PointAt("crate");
         Run("press E");
-        Assert.True(Find("LAMP").activeSelf);
+        Assert.False(Find("LAMP").activeSelf);
     }
 
     [Fact]
