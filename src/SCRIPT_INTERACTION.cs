@@ -33,8 +33,8 @@ public class SCRIPT_INTERACTION : MonoBehaviour
 		//---------- LEFT CLICK
 		if ( Input.GetMouseButtonDown(0) )
         {
-			// Every mouse click on any frame relocks the cursor, whether or not this object was
-			// clicked.
+			// Every mouse click outside sim mode relocks the cursor, whether or not this object
+			// was clicked.
 			FUNCTION_INTERACT_WITH_OBJECT(0);
         } // END OF LMB
 
@@ -67,14 +67,17 @@ public class SCRIPT_INTERACTION : MonoBehaviour
     // interaction override over colliders -------------
     void FUNCTION_INTERACT_WITH_OBJECT(int button)
     {
-        // mouse locked
-        MODULE_INTERACTION.MOUSE_IS_LOCKED = true;
-        // Cursor is locked but kept visible, and the crosshair is shown again, so every click
-        // returns to mouse-look.
-        Cursor.lockState = CursorLockMode.Locked;
-        CAMERA_CONTROLLER.mouseLook_ON = true;
-        Cursor.visible = true;
-        UI_CONTROLLER.crosshair_RELAY.gameObject.SetActive(true);
+        // mouse locked, except in sim mode, where the sim camera owns the cursor
+        if (SIM_CONTROLLER.SIM_MODE_ON_RELAY == false)
+        {
+            MODULE_INTERACTION.MOUSE_IS_LOCKED = true;
+            // Cursor is locked but kept visible, and the crosshair is shown again, so every click
+            // returns to mouse-look.
+            Cursor.lockState = CursorLockMode.Locked;
+            CAMERA_CONTROLLER.mouseLook_ON = true;
+            Cursor.visible = true;
+            UI_CONTROLLER.crosshair_RELAY.gameObject.SetActive(true);
+        }
 
 
         if(button == 2)
@@ -87,12 +90,15 @@ public class SCRIPT_INTERACTION : MonoBehaviour
 
     void OnMouseDown()
 	{
-        // mouse locked
-        MODULE_INTERACTION.MOUSE_IS_LOCKED = true;
-        Cursor.lockState = CursorLockMode.Locked;
-        CAMERA_CONTROLLER.mouseLook_ON = true;
-        Cursor.visible = true;
-        UI_CONTROLLER.crosshair_RELAY.gameObject.SetActive(true);
+        // mouse locked, except in sim mode
+        if (SIM_CONTROLLER.SIM_MODE_ON_RELAY == false)
+        {
+            MODULE_INTERACTION.MOUSE_IS_LOCKED = true;
+            Cursor.lockState = CursorLockMode.Locked;
+            CAMERA_CONTROLLER.mouseLook_ON = true;
+            Cursor.visible = true;
+            UI_CONTROLLER.crosshair_RELAY.gameObject.SetActive(true);
+        }
  
 
 

@@ -54,9 +54,11 @@ public class BuildModeTests : GameTest
         Assert.Equal(330f, pivot.eulerAngles.y, 2);
 
         PointAt("pivot");
-        Run("drag", "wait 10", "drop");
-        Assert.Equal(0f, pivot.position.x, 1);
-        Assert.Equal(0f, pivot.position.z, 1);
+        Run("drag", "wait 10", "mouse 1240 820", "wait 1", "drop");
+        Ray ray = Get<Camera>("SimCam").ScreenPointToRay(new Vector3(1240, 820, 0));
+        new Plane(Vector3.up, Vector3.zero).Raycast(ray, out float distance);
+        Assert.Equal(ray.GetPoint(distance).x, pivot.position.x, 3);
+        Assert.Equal(ray.GetPoint(distance).z, pivot.position.z, 3);
         Assert.Equal(0.25f, pivot.position.y, 3);
 
         Run("hold Q", "wait 4", "release Q");
