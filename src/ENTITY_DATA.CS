@@ -135,6 +135,7 @@ public class ENTITY_DATA : MonoBehaviour
         entity.tag = gameObject.tag;
         entity.pos = gameObject.transform.position;
         entity.rot = gameObject.transform.rotation;
+        entity.scale = gameObject.transform.localScale;
 
         //material
         if (gameObject.GetComponent<Renderer>() != null)

@@ -168,11 +168,15 @@ public class BuildModeTests : GameTest
     [Fact]
     public void J12_F7PutsTheRoomBackAsSavedAndBuildModeStillWorks()
     {
+        Run("press Tab");
+        ClickOn("crate");
+        Run("press R", "press Tab");
         Save("lab");
         Console("crate", "relocate", "5", "0", "5");
         Run("press F7");
         Assert.Equal(6, Object.FindObjectsOfType<ENTITY_DATA>().Length);
-        Assert.Contains(Object.FindObjectsOfType<ENTITY_DATA>(), e => e.name == "crate" && e.transform.position == new Vector3(3, 0, 2));
+        Assert.Contains(Object.FindObjectsOfType<ENTITY_DATA>(), e => e.name == "crate" && e.transform.position == new Vector3(3, 0, 2)
+            && System.Math.Abs(e.transform.localScale.x - 1.1f) < 1e-4);
         Assert.Null(Find("pivot"));
         Assert.Same(Find("ROOM").transform, Find("wall").transform.parent);
         Run("press Tab");
