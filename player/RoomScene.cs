@@ -417,7 +417,7 @@ namespace PlayerHost
             countDown.AddComponent<FUNCTION_START_COUNTDOWN>();
             Make("COUNTDOWN CALLER", null, new Vector3(1, 3, 12)).AddComponent<FUNCTION_CALL_COUNTDOWN>();
 
-            // ---- power: a socket for a cell of its level, fuse boxes, powered machines ----
+            // ---- power: a socket for a cell of its level, a fuse box, powered machines ----
             GameObject Special(GameObject g, string id, string prefab = null)
             {
                 var special = g.AddComponent<MOD_SPECIAL_OBJECT>();
@@ -448,14 +448,15 @@ namespace PlayerHost
             GameObject weakCell = Special(Carried("weak cell", new Vector3(-7.5f, 0.5f, 4.5f), 0.4f, red, "Untagged"), "power");
             weakCell.AddComponent<MOD_POWER>().powerLevel = 1;
             weakCell.GetComponent<MOD_SPECIAL_OBJECT>().objectTag = "OBJECTS";
+            // One box whose slots A, B and C report to the PUZZLE_FUSES found by the box's name.
+            GameObject fuseBox = Make("FUSE_BOX_A", null, new Vector3(-10, 0.5f, 6));
+            Make("fuseSlotA", null, new Vector3(-11, 2, 7)).AddComponent<PUZZLE_FUSES>();
             foreach (string letter in new[] { "A", "B", "C" })
             {
                 float x = -10 - (letter[0] - 'A');
-                GameObject box = Make("FUSE_BOX_" + letter, null, new Vector3(x, 0.5f, 6));
-                GameObject slot = Make("slot " + letter.ToLower(), box.transform);
+                GameObject slot = Make("slot " + letter.ToLower(), fuseBox.transform, new Vector3(x + 10, 0, 0));
                 Trigger(slot, new Vector3(0.6f, 0.6f, 0.6f));
                 slot.AddComponent<MOD_FUSE_SLOT>().whichFuse = letter;
-                Make("fuseSlot" + letter, null, new Vector3(x, 2, 7)).AddComponent<PUZZLE_FUSES>();
                 Special(Carried("fuse " + letter.ToLower(), new Vector3(x, 0.5f, 6), 0.3f, lampMat), "fuse", "power fuse").AddComponent<MOD_POWER>();
             }
             GameObject lockIn = Make("LOCK_IN", null, new Vector3(-14, 0.5f, 6));

@@ -38,15 +38,19 @@ public class TriggerTests : GameTest
     }
 
     [Fact]
-    public void AFuseTakenOutCutsThePowerAndPutBackRestoresIt()
+    public void FusesTakenOutCutThePowerUntilAllAreBack()
     {
         MoveTo("ROOM_POWER", "socket");
         Lift("fuse a");
+        Lift("fuse b");
         Assert.False(Get<ROOM_POWER>("ROOM").powerActive);
         Assert.False(Find("ROOM_LIGHT").activeSelf);
         Assert.Contains("a power device was removed from slot A", Output);
 
         MoveTo("fuse a", "slot a");
+        Assert.False(Get<ROOM_POWER>("ROOM").powerActive);
+        Assert.False(Find("ROOM_LIGHT").activeSelf);
+        MoveTo("fuse b", "slot b");
         Assert.True(Get<ROOM_POWER>("ROOM").powerActive);
         Assert.True(Find("ROOM_LIGHT").activeSelf);
         Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("fuse a").constraints);
