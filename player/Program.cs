@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using StandIn;
@@ -27,6 +28,8 @@ namespace PlayerHost
         /// <summary>Builds the scene; its screen texts as they are now are not printed.</summary>
         public static void Start()
         {
+            // The Unity project holds the folder of saved rooms, which the game lists before any save.
+            Directory.CreateDirectory(Path.Combine(Application.dataPath, "escapeRooms"));
             RoomScene.Start();
             shownTexts.Clear();
             ScreenTexts(false);

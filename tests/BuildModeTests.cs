@@ -203,8 +203,13 @@ public class BuildModeTests : GameTest
     }
 
     [Fact]
-    public void F7WithoutALevelFileDoesNothing()
+    public void BeforeAnySaveF8ListsNothingAndF7DoesNothing()
     {
+        Run("press F8");
+        Assert.True(Find("DATA_MANAGER_UI").activeSelf);
+        Assert.Empty(Get<TMP_Dropdown>("DATA_LOAD_SELECTOR").options);
+        Run("press F8");
+
         Console("crate", "relocate", "5", "0", "5");
         Run("press F7");
         Assert.Equal(new Vector3(5, 0, 5), Find("crate").transform.position);
