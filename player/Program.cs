@@ -15,9 +15,9 @@ namespace PlayerHost
     {
         static readonly Dictionary<TextMeshProUGUI, string> shownTexts = new Dictionary<TextMeshProUGUI, string>();
 
-        public static void Main()
+        public static void Main(string[] args)
         {
-            Start();
+            Start(args.Contains("--static-cams"));
             string line;
             while ((line = Console.ReadLine()) != null)
             {
@@ -25,9 +25,11 @@ namespace PlayerHost
             }
         }
 
-        /// <summary>Builds the scene; its screen texts as they are now are not printed.</summary>
-        public static void Start()
+        /// <summary>Builds the scene, with MODULE_GAME.staticCamsOn set by the start option
+        /// --static-cams; its screen texts as they are now are not printed.</summary>
+        public static void Start(bool staticCams = false)
         {
+            RoomScene.StaticCams = staticCams;
             // The Unity project holds the folder of saved rooms, which the game lists before any save.
             Directory.CreateDirectory(Path.Combine(Application.dataPath, "escapeRooms"));
             RoomScene.Start();

@@ -13,6 +13,9 @@ namespace PlayerHost
     {
         public const string Name = "ERS_SCIFI_ROOM";
 
+        /// <summary>MODULE_GAME.staticCamsOn, the inspector setting, for every build of the scene.</summary>
+        public static bool StaticCams;
+
         /// <summary>Clears the engine, registers this scene's builder and loads it.</summary>
         public static void Start()
         {
@@ -493,7 +496,7 @@ namespace PlayerHost
             materials.physicMat_Bouncy = physicBouncy;
             materials.physicMat_Slippy = physicSlippy;
             gameController.AddComponent<GAME_CONTROLLER>().playerCam = camera;
-            gameController.AddComponent<MODULE_GAME>();
+            gameController.AddComponent<MODULE_GAME>().staticCamsOn = StaticCams;
             gameController.AddComponent<PLAYER_CONTROLLER>();
             gameController.AddComponent<SYS_SET_QUALITYLEVEL>();
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using PlayerHost;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -138,8 +139,8 @@ public class PointerTests : GameTest
     [Fact]
     public void J16_MouseLookCursorTogglesStaticCamerasTheSimCameraZoneLookAtAndWalking()
     {
-        MODULE_GAME.staticCamsOn_RELAY = true;
-        Run("press M");
+        Program.Start(staticCams: true);
+        Run("wait 1", "press M");
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
         Assert.False(CAMERA_CONTROLLER.mouseLook_ON);
         Run("press M", "mouse 1060 540");
