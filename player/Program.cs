@@ -65,8 +65,10 @@ namespace PlayerHost
             for (int i = 0; i < frames; i++)
             {
                 int loads = Engine.SceneLoads;
+                int quality = QualitySettings.GetQualityLevel();
                 Engine.Frame();
                 if (Engine.SceneLoads != loads) Console.WriteLine("Scene " + Engine.SceneName);
+                if (QualitySettings.GetQualityLevel() != quality) Console.WriteLine("Quality " + QualitySettings.names[QualitySettings.GetQualityLevel()]);
                 ScreenTexts(true);
                 if (Engine.QuitRequested)
                 {

@@ -177,6 +177,7 @@ public class PointerTests : GameTest
     {
         Run("press Alpha3");
         Assert.Equal(2, QualitySettings.GetQualityLevel());
+        Assert.Contains("Quality Medium", Output);
         Run("button Very High");
         Assert.Equal(4, QualitySettings.GetQualityLevel());
     }
