@@ -155,7 +155,7 @@ namespace PlayerHost
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public;
             foreach (MemberInfo m in c.GetType().GetMembers(flags))
             {
-                if (m.DeclaringType == typeof(Component) || m.DeclaringType == typeof(UnityEngine.Object) || m.Name == "material") continue;
+                if (m.DeclaringType == typeof(Component) || m.DeclaringType == typeof(UnityEngine.Object) || (m.Name == "material" && c is Renderer)) continue;
                 object value;
                 if (m is FieldInfo f) value = f.GetValue(c);
                 else if (m is PropertyInfo p && p.CanRead && p.GetIndexParameters().Length == 0) value = p.GetValue(c);
@@ -170,7 +170,9 @@ namespace PlayerHost
             if (type == typeof(string)) return (string)value == null ? "null" : (string)value;
             if (type.IsPrimitive || type.IsEnum) return Convert.ToString(value, CultureInfo.InvariantCulture);
             if (value is Vector3 || value is Quaternion || value is Color || value is Color32) return value.ToString();
-            if (typeof(Material).IsAssignableFrom(type)) return value is Material m && m ? m.name + " " + m.color : "null";
+            if (typeof(Material).IsAssignableFrom(type))
+                return value is Material m && m ? m.name + " " + m.color + (m.mainTexture ? " texture=" + m.mainTexture.width + "x" + m.mainTexture.height : "") : "null";
+            if (typeof(PhysicMaterial).IsAssignableFrom(type)) return value is PhysicMaterial p && p ? p.name : "null";
             return null;
         }
     }

@@ -123,6 +123,7 @@ public class ConsoleTests : GameTest
         Assert.True(body.useGravity);
         Enter("is bouncy");
         Assert.Equal("bouncy", Get<BoxCollider>("crate").material.name);
+        Assert.Contains(" material=bouncy", PlayerHost.Program.Show("crate"));
         Enter("is slippy");
         Assert.Equal("slippy", Get<BoxCollider>("crate").material.name);
 

@@ -187,6 +187,7 @@ public class TravelTests : GameTest
     {
         Run("wait 1");
         Assert.Equal(8, Get<Renderer>("WEB IMAGE").sharedMaterial.mainTexture.width);
+        Assert.Contains(" texture=8x4 ", Program.Show("WEB IMAGE"));
 
         string file = Path.Combine(dataPath, "image.png");
         Directory.CreateDirectory(dataPath);
