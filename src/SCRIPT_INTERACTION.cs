@@ -90,15 +90,8 @@ public class SCRIPT_INTERACTION : MonoBehaviour
 
     void OnMouseDown()
 	{
-        // mouse locked, except in sim mode
-        if (SIM_CONTROLLER.SIM_MODE_ON_RELAY == false)
-        {
-            MODULE_INTERACTION.MOUSE_IS_LOCKED = true;
-            Cursor.lockState = CursorLockMode.Locked;
-            CAMERA_CONTROLLER.mouseLook_ON = true;
-            Cursor.visible = true;
-            UI_CONTROLLER.crosshair_RELAY.gameObject.SetActive(true);
-        }
+        // mouse locked, except in sim mode, as for any left click
+        FUNCTION_INTERACT_WITH_OBJECT(0);
  
 
 
