@@ -456,11 +456,11 @@ namespace PlayerHost
             Make("fuseSlotA", null, new Vector3(-11, 2, 7)).AddComponent<PUZZLE_FUSES>();
             foreach (string letter in new[] { "A", "B", "C" })
             {
-                float x = -10 - (letter[0] - 'A');
-                GameObject slot = Make("slot " + letter.ToLower(), fuseBox.transform, new Vector3(x + 10, 0, 0));
+                int i = letter[0] - 'A';
+                GameObject slot = Make("slot " + letter.ToLower(), fuseBox.transform, new Vector3(-i, 0, 0));
                 Trigger(slot, new Vector3(0.6f, 0.6f, 0.6f));
                 slot.AddComponent<MOD_FUSE_SLOT>().whichFuse = letter;
-                Special(Carried("fuse " + letter.ToLower(), new Vector3(x, 0.5f, 6), 0.3f, lampMat), "fuse", "power fuse").AddComponent<MOD_POWER>();
+                Special(Carried("fuse " + letter.ToLower(), new Vector3(-10 - i, 0.5f, 6), 0.3f, lampMat), "fuse", "power fuse").AddComponent<MOD_POWER>();
             }
             GameObject lockIn = Make("LOCK_IN", null, new Vector3(-14, 0.5f, 6));
             Trigger(lockIn, new Vector3(1.5f, 1.5f, 1.5f));
