@@ -28,8 +28,8 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
     /// </summary>
     public string MAINTENANCE_COMPUTER_CURRENT_SCREEN = "MAIN_MENU";
     /// <summary>
-    /// Once set by any room pick, walking out of the trigger no longer shuts the console off, and
-    /// nothing here sets it back to false.
+    /// Once set by any room pick, walking out of the trigger no longer shuts the console off until
+    /// Q exits it.
     /// </summary>
     public bool MAINTENANCE_ROOM_SET;
 
@@ -67,7 +67,7 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
         {
 
             //room maintenance screens
-            if ((MAINTENANCE_COMPUTER_CURRENT_SCREEN == "ROOM_MAINTENANCE") || (MAINTENANCE_COMPUTER_CURRENT_SCREEN == "ROOM_MAINTENANCE_1"))
+            if ((MAINTENANCE_COMPUTER_CURRENT_SCREEN == "ROOM_MAINTENANCE") || (MAINTENANCE_COMPUTER_CURRENT_SCREEN == "ROOM_MAINTENANCE_1") || (MAINTENANCE_COMPUTER_CURRENT_SCREEN == "ROOM_MAINTENANCE_2"))
             {
 
 
@@ -115,9 +115,6 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
                     {
                         //set the text for the console display
                         MAINTENANCE_COMPUTER_CURRENT_SCREEN = "ROOM_MAINTENANCE_2";
-                        // No branch in Update or in MAINTENANCE_COMPUTER_SET_SCREEN handles this
-                        // screen name, so after this the console keeps its old text and accepts no
-                        // further keys.
                         MAINTENANCE_COMPUTER_SET_SCREEN();
 
                         //clear out external construct display screens
@@ -177,8 +174,8 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
 
                         //set the display on ERS 1
                         MAINTENANCE_ROOM_SET = true;
-                        // Only this pick also sets a destination and panel text; picks 2 to 5 just
-                        // swap the preview image and clear access.
+                        // Only this pick sets a destination and panel text; picks 2 to 5 swap the
+                        // preview image and clear access, zone and panel text.
                         ERS1_SCREENA.GetComponent<Renderer>().material = SCREEN_ROOM_A;
                         ERS1_SCREENB_DISPLAY.SetActive(true);
                         // The access string and the zone's leadsTo are set to the same scene path;
@@ -205,8 +202,9 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
                         MAINTENANCE_ROOM_SET = true;
                         ERS1_SCREENA.GetComponent<Renderer>().material = SCREEN_ROOM_B;
                         ERS1_SCREENB_DISPLAY.SetActive(true);
-                        // Leaves ERS 1's access zone pointing wherever it was last set.
                         ERS1_ACCESS = "";
+                        ERS1_ACCESS_ZONE.GetComponent<ROOM_ACCESS_ZONE>().leadsTo = "";
+                        ERS1_SCREENB_DISPLAY_TEXT.text = "";
                     }
 
                     //CYBERPUNK ROOM
@@ -222,6 +220,8 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
                         ERS1_SCREENA.GetComponent<Renderer>().material = SCREEN_ROOM_C;
                         ERS1_SCREENB_DISPLAY.SetActive(true);
                         ERS1_ACCESS = "";
+                        ERS1_ACCESS_ZONE.GetComponent<ROOM_ACCESS_ZONE>().leadsTo = "";
+                        ERS1_SCREENB_DISPLAY_TEXT.text = "";
                     }
 
                     //FLOW FIELS ON OBSTACLES
@@ -237,6 +237,8 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
                         ERS1_SCREENA.GetComponent<Renderer>().material = SCREEN_ROOM_D;
                         ERS1_SCREENB_DISPLAY.SetActive(true);
                         ERS1_ACCESS = "";
+                        ERS1_ACCESS_ZONE.GetComponent<ROOM_ACCESS_ZONE>().leadsTo = "";
+                        ERS1_SCREENB_DISPLAY_TEXT.text = "";
                     }
 
                     //ROOM
@@ -252,6 +254,20 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
                         ERS1_SCREENA.GetComponent<Renderer>().material = SCREEN_ROOM_E;
                         ERS1_SCREENB_DISPLAY.SetActive(true);
                         ERS1_ACCESS = "";
+                        ERS1_ACCESS_ZONE.GetComponent<ROOM_ACCESS_ZONE>().leadsTo = "";
+                        ERS1_SCREENB_DISPLAY_TEXT.text = "";
+                    }
+                }
+
+                //room maintenance page 2
+                else if (MAINTENANCE_COMPUTER_CURRENT_SCREEN == "ROOM_MAINTENANCE_2")
+                {
+                    //GOTO - ROOM MAINTENANCE
+                    if (Input.GetKeyDown(KeyCode.X))
+                    {
+                        //set the text for the console display
+                        MAINTENANCE_COMPUTER_CURRENT_SCREEN = "ROOM_MAINTENANCE";
+                        MAINTENANCE_COMPUTER_SET_SCREEN();
                     }
                 }
             }
@@ -317,6 +333,7 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
 
                     //disable access
                     ACCESSING_MAINTENANCE_COMPUTER_RELAY = false;
+                    MAINTENANCE_ROOM_SET = false;
 
                     //clear out external construct display screens
                     ERS1_SCREENA.GetComponent<Renderer>().material = SCREEN_WHITE;
@@ -446,6 +463,10 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
     //set the display text for the current screen.
     public void MAINTENANCE_COMPUTER_SET_SCREEN()
     {
+        //menus use small top-left text, room picks switch to size 4 centred arrows
+        MAINTENANCE_COMPUTER_DISPLAY_TEXT.alignment = TextAlignmentOptions.TopLeft;
+        MAINTENANCE_COMPUTER_DISPLAY_TEXT.fontSize = 0.5f;
+
         //RESET THE TITLE
         if (MAINTENANCE_COMPUTER_CURRENT_SCREEN == "MAIN_MENU")
         {
@@ -465,6 +486,12 @@ public class ACCESS_MAINTENANCE_COMPUTER : MonoBehaviour
         {
             // Only option 1 is named here although Update handles keys 1 to 5 on this page.
             MAINTENANCE_COMPUTER_DISPLAY_TEXT.text = "CHOOSE A ROOM: \n\n 1 = A LITTLE JUICE \n 2 = ___ \n 3 = ___ \n\n X = ROOM MAINTENANCE";
+        }
+
+        //FIND A ROOM
+        if (MAINTENANCE_COMPUTER_CURRENT_SCREEN == "ROOM_MAINTENANCE_2")
+        {
+            MAINTENANCE_COMPUTER_DISPLAY_TEXT.text = "FIND ROOM: \n\n X = ROOM MAINTENANCE";
         }
 
         //ROOM CREATION

@@ -14,6 +14,11 @@ public class MOD_RENDER_URL_IMAGE : MonoBehaviour
         using (WWW www = new WWW(url))
         {
             yield return www;
+            if (!string.IsNullOrEmpty(www.error))
+            {
+                Debug.Log(www.error);
+                yield break;
+            }
             www.LoadImageIntoTexture(tex);
             // Reading material creates a per-renderer material instance, so other objects sharing
             // the material keep their texture.

@@ -32,6 +32,11 @@ public class TravelTests : GameTest
         Run("press Alpha1");
         Assert.Equal("SCIFI DEMO/SCIFI-DEMO-NEW", Get<ROOM_ACCESS_ZONE>("ERS1 ZONE").leadsTo);
         Assert.Equal("SCREEN_ROOM_A", Get<Renderer>("ERS1_SCREENA").sharedMaterial.name);
+        Run("press X");
+        Assert.Equal(0.5f, Get<TextMeshPro>("MAINTENANCE TEXT").fontSize);
+        Assert.Equal(TextAlignmentOptions.TopLeft, Get<TextMeshPro>("MAINTENANCE TEXT").alignment);
+        Run("press Alpha2");
+        Assert.StartsWith("FIND ROOM:", Display);
         Run("press X", "press X");
         Assert.StartsWith("Welcome Engineer.", Display);
         Run("press Alpha2", "press Alpha1");
