@@ -97,6 +97,8 @@ public class CORE_CONSOLE : MonoBehaviour
             // own curCommand = "" only clears their local copy. The field is cleared below, after
             // all handlers have run.
             CORE_DEBUG.DebugFeedback("");
+            commandFailed = true;
+            string infoAtEnter = UI_CONTROLLER.messageInfo_RELAY.text;
             CONSOLE_CORE_COMMANDS(curCommand);
             CONSOLE_EDITOR_COMMANDS(curCommand);
             CONSOLE_ROOM_COMMANDS(curCommand);
@@ -109,9 +111,9 @@ public class CORE_CONSOLE : MonoBehaviour
             if (cont == 1)
             {
                 // This only runs when the console was not in a follow-up step, no handler moved it
-                // into one and none gave feedback, so a prompt's answer and words like "build" or
-                // "light off" are not also looked up as object names.
-                if (tierAtEnter == 1 && commandTier == 1 && CORE.GetComponent<CORE_ACCESS>().CORE_DEBUG_LAST_MESSAGE.text == "")
+                // into one, took the command or gave feedback, so a prompt's answer and words like
+                // "build", "pause" or "light off" are not also looked up as object names.
+                if (tierAtEnter == 1 && commandTier == 1 && commandFailed == true && CORE.GetComponent<CORE_ACCESS>().CORE_DEBUG_LAST_MESSAGE.text == "")
                 {
                     Debug.Log("looking for object...");
                     if (!GameObject.Find(curCommand))
@@ -140,8 +142,12 @@ public class CORE_CONSOLE : MonoBehaviour
                 }
 
                 // This runs while curCommand still holds the submitted text, so the hint matches
-                // what was just entered, before the fields are cleared.
-                SHOW_INTELLISENSE();
+                // what was just entered, before the fields are cleared. A prompt or message that a
+                // handler put on the hint line stays.
+                if (UI_CONTROLLER.messageInfo_RELAY.text == infoAtEnter)
+                {
+                    SHOW_INTELLISENSE();
+                }
                 curCommand = "";
                 lastConsoleEntry = "";
                 command.text = "";
@@ -152,7 +158,7 @@ public class CORE_CONSOLE : MonoBehaviour
             return;
         }
         //console entry handler
-        if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) && isOn == true)
+        if ((Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift)) && isOn == true)
         {
             // Holding Shift switches to a second input path that types upper case and also echoes
             // into the visible entry text.
@@ -170,7 +176,7 @@ public class CORE_CONSOLE : MonoBehaviour
             }
             else if (Input.anyKeyDown == true && isOn == true)
             {
-                if (Input.inputString != "`" || Input.inputString != "☐")
+                if (Input.inputString != "`" && Input.inputString != "☐")
                 {
                     curCommand = curCommand + Input.inputString.ToUpper();
                     entry2.text = entry2.text + Input.inputString.ToUpper();
@@ -198,7 +204,7 @@ public class CORE_CONSOLE : MonoBehaviour
         }
         else if (Input.anyKeyDown == true && isOn == true)
         {
-            if (Input.inputString != "`" || Input.inputString != "☐")
+            if (Input.inputString != "`" && Input.inputString != "☐")
             {
                 // Typed text is lower-cased because every command comparison in the handlers uses
                 // lower-case literals.
@@ -236,11 +242,13 @@ public class CORE_CONSOLE : MonoBehaviour
         if (curCommand == "pause")
         {
             FUNCTION_STATIC.PAUSE();
+            commandFailed = false;
         }
         // PLAY THE GAME
         if (curCommand == "play")
         {
             FUNCTION_STATIC.PLAY();
+            commandFailed = false;
         }
     }
 
@@ -255,11 +263,11 @@ public class CORE_CONSOLE : MonoBehaviour
             curCommand = ""; lastConsoleEntry = ""; command.text = ""; commandentry.text = "";
             commandTier = commandTier + 1;
         }
-        else if (curCommand == "attach to")
+        else if (curCommand == "attach to" && MODULE_INTERACTION.activeObject_RELAY != null)
         {
             activeTierCommand = curCommand;
-            // This prompt reads the current selection's name, so an object must already be
-            // selected before "attach to" is entered.
+            // This prompt reads the current selection's name, so it is only armed while an object
+            // is selected.
             UI_CONTROLLER.messageInfo_RELAY.text = "What would you like to attach the (" + MODULE_INTERACTION.activeObject_RELAY.name + ") to?";
             curCommand = ""; lastConsoleEntry = ""; command.text = ""; commandentry.text = "";
             commandTier = commandTier + 1;
@@ -621,12 +629,11 @@ public class CORE_CONSOLE : MonoBehaviour
             }
             if (activeTierCommand == "relabel")
             {
-                // Tags must already be defined in the project's tag list. Unity throws for any
-                // other string.
-                MODULE_INTERACTION.activeObject_RELAY.tag = curCommand;
-                // RESET THE COMMANDS;
+                // RESET THE COMMANDS; before the tag, as Unity throws for a tag not defined in the
+                // project's tag list.
                 activeTierCommand = "";
                 commandTier = 1;
+                MODULE_INTERACTION.activeObject_RELAY.tag = curCommand;
                 return;
             }
 
@@ -634,27 +641,51 @@ public class CORE_CONSOLE : MonoBehaviour
             //MOVE X AXIS LAST SELECTED
             if (activeTierCommand == "move x")
             {
-                // The step is reset before parsing, so input that float.Parse rejects still
-                // returns the console to tier 1.
+                // The step is reset before parsing, so input that is not a number still returns
+                // the console to tier 1.
                 activeTierCommand = "";
                 commandTier = 1;
                 // Translate moves by a relative amount in the object's local space. For example,
                 // "2" moves it two units along its own X axis, not to X = 2.
-                MODULE_INTERACTION.activeObject_RELAY.transform.Translate(float.Parse(curCommand), 0, 0);
+                float units;
+                if (float.TryParse(curCommand, out units))
+                {
+                    MODULE_INTERACTION.activeObject_RELAY.transform.Translate(units, 0, 0);
+                }
+                else
+                {
+                    CORE_DEBUG.DebugFeedback("MOVE FAILED: NOT A NUMBER!");
+                }
             }
             //MOVE Y AXIS LAST SELECTED
             if (activeTierCommand == "move y")
             {
                 activeTierCommand = "";
                 commandTier = 1;
-                MODULE_INTERACTION.activeObject_RELAY.transform.Translate(0, float.Parse(curCommand), 0);
+                float units;
+                if (float.TryParse(curCommand, out units))
+                {
+                    MODULE_INTERACTION.activeObject_RELAY.transform.Translate(0, units, 0);
+                }
+                else
+                {
+                    CORE_DEBUG.DebugFeedback("MOVE FAILED: NOT A NUMBER!");
+                }
             }
             //MOVE Z AXIS LAST SELECTED
             if (activeTierCommand == "move z")
             {
                 activeTierCommand = "";
                 commandTier = 1;
-                MODULE_INTERACTION.activeObject_RELAY.transform.Translate(0, 0, float.Parse(curCommand));
+                float units;
+                if (float.TryParse(curCommand, out units))
+                {
+                    MODULE_INTERACTION.activeObject_RELAY.transform.Translate(0, 0, units);
+                }
+                else
+                {
+                    CORE_DEBUG.DebugFeedback("MOVE FAILED: NOT A NUMBER!");
+                }
             }
         }
 
@@ -669,6 +700,7 @@ public class CORE_CONSOLE : MonoBehaviour
                     if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_RESET>())
                     {
                         MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_RESET>().RESET_ENTITY();
+                        commandFailed = false;
                     }
                     else
                     {
@@ -730,7 +762,7 @@ public class CORE_CONSOLE : MonoBehaviour
         {
 
             // CHANGE OBJECT TO SWITCH
-            if (curCommand == "is switch")
+            if (curCommand == "is switch" && MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 // The component is only added when it is missing, so repeating "is switch" never
                 // stacks a second MOD_SWITCH.
@@ -741,7 +773,7 @@ public class CORE_CONSOLE : MonoBehaviour
                 }
             }
             // REMOVE SWITCH FROM AN OBJECT
-            if (curCommand == "not switch")
+            if (curCommand == "not switch" && MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_SWITCH>() != null)
                 {
@@ -759,13 +791,13 @@ public class CORE_CONSOLE : MonoBehaviour
         {
             //TAKEABLE
             // TURN ON CAN GRAB
-            if (curCommand == "can grab" && MODULE_INTERACTION.activeObject_RELAY != null)
+            if (curCommand == "can grab" && MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>())
             {
                 MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>().isGrabbable = true;
                 commandFailed = false;
             }
             // TURN OFF CAN GRAB
-            if (curCommand == "cant grab" && MODULE_INTERACTION.activeObject_RELAY != null)
+            if (curCommand == "cant grab" && MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>())
             {
                 MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>().isGrabbable = false;
                 commandFailed = false;
@@ -773,19 +805,19 @@ public class CORE_CONSOLE : MonoBehaviour
 
             //DROPABLE
             // TURN ON CAN DROP
-            if (curCommand == "can drop" && MODULE_INTERACTION.activeObject_RELAY != null)
+            if (curCommand == "can drop" && MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>())
             {
                 MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>().isDroppable = true;
                 commandFailed = false;
             }
             // TURN OFF CAN DROP
-            if (curCommand == "cant drop" && MODULE_INTERACTION.activeObject_RELAY != null)
+            if (curCommand == "cant drop" && MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>())
             {
                 MODULE_INTERACTION.activeObject_RELAY.GetComponent<HIGHLIGHT_OBJECT>().isDroppable = false;
                 commandFailed = false;
             }
             // CAN ROTATE
-            if (curCommand == "can rotate")
+            if (curCommand == "can rotate" && MODULE_INTERACTION.activeObject_RELAY != null)
             {
                 // The component is only added when it is missing, so repeating "can rotate" never
                 // stacks a second MOD_ROTATE.
@@ -798,7 +830,7 @@ public class CORE_CONSOLE : MonoBehaviour
             // CANT ROTATE
             if (curCommand == "cant rotate")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
                 {
                     Destroy(MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>());
                     commandFailed = false;
@@ -825,17 +857,17 @@ public class CORE_CONSOLE : MonoBehaviour
 
 
             // OBJECT COLOR CHANGES
-            if (curCommand == "red")
+            if (curCommand == "red" && MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<Renderer>())
             {
                 MODULE_INTERACTION.activeObject_RELAY.GetComponent<Renderer>().material.color = CORE_MATERIALS.get_colorRed;
                 commandFailed = false;
             }
-            if (curCommand == "green")
+            if (curCommand == "green" && MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<Renderer>())
             {
                 MODULE_INTERACTION.activeObject_RELAY.GetComponent<Renderer>().material.color = CORE_MATERIALS.get_colorGreen;
                 commandFailed = false;
             }
-            if (curCommand == "blue")
+            if (curCommand == "blue" && MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<Renderer>())
             {
                 MODULE_INTERACTION.activeObject_RELAY.GetComponent<Renderer>().material.color = CORE_MATERIALS.get_colorBlue;
                 commandFailed = false;
@@ -1009,8 +1041,16 @@ public class CORE_CONSOLE : MonoBehaviour
                     activeTierCommand = "";
                     value3 = curCommand;
                     // All three stored strings are parsed with the current culture at once. If any
-                    // parse throws, the tier stays at 4.
-                    MODULE_INTERACTION.activeObject_RELAY.transform.position = new Vector3(float.Parse(value1), float.Parse(value2), float.Parse(value3));
+                    // is not a number, the object stays put and the step still ends.
+                    float x, y, z;
+                    if (float.TryParse(value1, out x) && float.TryParse(value2, out y) && float.TryParse(value3, out z))
+                    {
+                        MODULE_INTERACTION.activeObject_RELAY.transform.position = new Vector3(x, y, z);
+                    }
+                    else
+                    {
+                        CORE_DEBUG.DebugFeedback("MOVE FAILED: NOT A NUMBER!");
+                    }
                     curCommand = ""; lastConsoleEntry = ""; command.text = ""; commandentry.text = "";
                     commandTier = 1;
                     return;
@@ -1028,7 +1068,7 @@ public class CORE_CONSOLE : MonoBehaviour
             // FREEZE POSITION
             if (curCommand == "freeze")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
                 {
                     // Assigning constraints replaces the whole mask, so this also overwrites any
                     // single-axis freezes set earlier.
@@ -1044,7 +1084,7 @@ public class CORE_CONSOLE : MonoBehaviour
             // UNFREEZE POSITION
             if (curCommand == "unfreeze")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
                 {
                     MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                     commandFailed = false;
@@ -1058,7 +1098,7 @@ public class CORE_CONSOLE : MonoBehaviour
             // FREEZE Z ROTATION
             if (curCommand == "freeze rot z")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
                 {
                     // This sets Z rotation as the only constraint and clears any position or other
                     // rotation freezes already set.
@@ -1075,7 +1115,7 @@ public class CORE_CONSOLE : MonoBehaviour
             // UNFREEZE YAW ROTATION
             if (curCommand == "unfreeze rot y")
             {
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>())
                 {
                     // This clears every constraint, not just the Y rotation.
                     MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
@@ -1092,7 +1132,7 @@ public class CORE_CONSOLE : MonoBehaviour
             if (curCommand == "rotate on x")
             {
 
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
                 {
                     // The axis is passed as a lower-case letter, "x", "y" or "z".
                     MODULE_INTERACTION.activeObject_RELAY.gameObject.GetComponent<MOD_ROTATE>().START_ROTATION("x");
@@ -1109,7 +1149,7 @@ public class CORE_CONSOLE : MonoBehaviour
             if (curCommand == "rotate on y")
             {
 
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
                 {
                     MODULE_INTERACTION.activeObject_RELAY.gameObject.GetComponent<MOD_ROTATE>().START_ROTATION("y");
                     commandFailed = false;
@@ -1125,7 +1165,7 @@ public class CORE_CONSOLE : MonoBehaviour
             if (curCommand == "rotate on z")
             {
 
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
                 {
                     MODULE_INTERACTION.activeObject_RELAY.gameObject.GetComponent<MOD_ROTATE>().START_ROTATION("z");
                     commandFailed = false;
@@ -1142,7 +1182,7 @@ public class CORE_CONSOLE : MonoBehaviour
             if (curCommand == "stop rotation")
             {
 
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
                 {
                     MODULE_INTERACTION.activeObject_RELAY.gameObject.GetComponent<MOD_ROTATE>().STOP_ROTATION();
                     commandFailed = false;
@@ -1158,7 +1198,7 @@ public class CORE_CONSOLE : MonoBehaviour
             if (curCommand == "pause rotation")
             {
 
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
                 {
                     MODULE_INTERACTION.activeObject_RELAY.gameObject.GetComponent<MOD_ROTATE>().PAUSE_ROTATION();
                     commandFailed = false;
@@ -1174,7 +1214,7 @@ public class CORE_CONSOLE : MonoBehaviour
             if (curCommand == "play rotation")
             {
 
-                if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
+                if (MODULE_INTERACTION.activeObject_RELAY != null && MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_ROTATE>() != null)
                 {
                     MODULE_INTERACTION.activeObject_RELAY.gameObject.GetComponent<MOD_ROTATE>().PLAY_ROTATION();
                     commandFailed = false;

@@ -36,7 +36,7 @@ public class FUNCTION_FIZZX : MonoBehaviour
 
         foreach (GameObject p in allObjects_RELAY)
         {
-            PROPERTY_PHYSICS.PHYSICS_ON(p);
+            PROPERTY_PHYSICS.PHYSICS_OFF(p);
         }
     }
 }

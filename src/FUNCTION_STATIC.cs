@@ -46,7 +46,7 @@ public class FUNCTION_STATIC : MonoBehaviour
 
         foreach (GameObject p in allObjects_RELAY)
         {
-            if (p.GetComponent<Rigidbody>() == false)
+            if (p != null && p.GetComponent<Rigidbody>() == false)
             {
                 if (p != null)
                 {

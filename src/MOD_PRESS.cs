@@ -128,13 +128,13 @@ public class MOD_PRESS : MonoBehaviour
                         else
                         {
                             this.depressed = true;
-                            if (this.ConsoleCommandToRun != null)
+                            if (!string.IsNullOrEmpty(this.ConsoleCommandToRun))
                             {
                                 this.coreConsole.GetComponent<CORE_CONSOLE>().RUN_CONSOLE_COMMAND(this.ConsoleCommandToRun);
                             }
 
-                            // resetDepression moves each linked button out by its own pressAmount,
-                            // whatever state that button is in.
+                            // resetDepression moves each depressed linked button out by its own
+                            // pressAmount.
                             if (this.radioButton1 != null)
                             {
                                 this.radioButton1.GetComponent<MOD_PRESS>().resetDepression();
@@ -178,8 +178,7 @@ public class MOD_PRESS : MonoBehaviour
                     else
                     {
                         // Pressing a non-radio button again before the delayed reset fires
-                        // releases it at once. The scheduled reset then moves it out a second
-                        // time.
+                        // releases it at once. The scheduled reset then finds it raised.
                         if (this.depressed == true)
                         {
                             if (this.isRadioButton == false)
@@ -203,7 +202,7 @@ public class MOD_PRESS : MonoBehaviour
                         else
                         {
                             this.depressed = true;
-                            if (this.ConsoleCommandToRun != null)
+                            if (!string.IsNullOrEmpty(this.ConsoleCommandToRun))
                             {
                                 this.coreConsole.GetComponent<CORE_CONSOLE>().RUN_CONSOLE_COMMAND(this.ConsoleCommandToRun);
                             }
@@ -280,11 +279,15 @@ public class MOD_PRESS : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears depressed and moves the button out by pressAmount on every call, so two calls move it
-    /// out twice.
+    /// Clears depressed and moves the button out by pressAmount, only while it is depressed, so a
+    /// raised button or a second call leaves it where it is.
     /// </summary>
     public void resetDepression()
     {
+        if (this.depressed == false)
+        {
+            return;
+        }
         this.depressed = false;
         //Move Button...
         if (this.pressDirection == "x")

@@ -36,7 +36,7 @@ public class PROPERTY_PHYSICS : MonoBehaviour
     }
 
     /// <summary>
-    /// Same component steps as PHYSICS_ON; it does not remove or disable the Rigidbody.
+    /// Removes the Rigidbody, if there is one; the colliders stay.
     /// </summary>
     public static void PHYSICS_OFF(GameObject gm)
     {
@@ -44,29 +44,18 @@ public class PROPERTY_PHYSICS : MonoBehaviour
         {
             if (gm.GetComponent<Rigidbody>() == null)
             {
-                gm.AddComponent<Rigidbody>();
-
-                if (gm.GetComponent<MeshCollider>() == null)
-                {
-                    gm.AddComponent<MeshCollider>();
-                    gm.GetComponent<MeshCollider>().convex = true;
-                }
-
-                else
-                {
-                    CORE_DEBUG.DebugFeedback("MESH COLLIDER ALREADY FOUND!");
-                }
+                CORE_DEBUG.DebugFeedback("NO RIGIDBODY FOUND!");
             }
 
             else
             {
-                CORE_DEBUG.DebugFeedback("RIGIDBODY ALREADY FOUND!");
+                Destroy(gm.GetComponent<Rigidbody>());
             }
         }
 
         else
         {
-            CORE_DEBUG.DebugFeedback("FAILED TO ADD RIGIDBODY: OBJECT SPECIFIED WAS NULL!");
+            CORE_DEBUG.DebugFeedback("FAILED TO REMOVE RIGIDBODY: OBJECT SPECIFIED WAS NULL!");
         }
     }
 }

@@ -54,6 +54,8 @@ public class ConsoleTests : GameTest
         GameObject box = Find("box");
         Assert.Equal("POWER", box.tag);
         Assert.Equal(new Vector3(5, 0, 2), box.transform.position);
+        Enter("relocate", "9", "9", "nine");
+        Assert.Equal("MOVE FAILED: NOT A NUMBER!", Text("LAST_MESSAGE"));
         Enter("relocate", "1", "2", "3");
         Assert.Equal(new Vector3(1, 2, 3), box.transform.position);
         Enter("move to", "LEVER");
@@ -86,20 +88,21 @@ public class ConsoleTests : GameTest
         Assert.Equal(1, Get<CORE_CONSOLE>("CORE_CONSOLE").commandTier);
         Enter("relocate");
         Assert.Equal("MOVE FAILED: NO SUCH OBJECT", Text("MESSAGE_INFO"));
+        Enter("attach to", "red", "is switch", "can rotate", "freeze");
+        Assert.Equal("CANT FREEZE OBJECT: NO OBJECT RIGIDBODY DETECTED!", Text("LAST_MESSAGE"));
         Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]
-    public void ARenameToATakenNameGetsTheCounterAndAMoveAnswerThatIsNoNumberThrowsButEndsTheStep()
+    public void ARenameToATakenNameGetsTheCounterAndAMoveAnswerThatIsNoNumberFailsAndEndsTheStep()
     {
         Run("press BackQuote");
         Enter("crate", "rename", "pivot");
         Assert.Null(Find("crate"));
         Assert.NotNull(Find("pivot1"));
         Enter("move y", "up");
-        Assert.Contains("Exception: FormatException:", Output);
+        Assert.Equal("MOVE FAILED: NOT A NUMBER!", Text("LAST_MESSAGE"));
         Assert.Equal(0f, MODULE_INTERACTION.activeObject_RELAY.transform.position.y);
-        Run("press Backspace", "press Backspace");
         Enter("move y", "2");
         Assert.Equal(2f, MODULE_INTERACTION.activeObject_RELAY.transform.position.y);
     }
@@ -130,6 +133,8 @@ public class ConsoleTests : GameTest
         Enter("build", "cube", "cube1", "physics on");
         Assert.True(Get<MeshCollider>("cube1").convex);
         Assert.NotNull(Get<Rigidbody>("cube1"));
+        Enter("physics off", "physics off");
+        Assert.Null(Get<Rigidbody>("cube1"));
 
         Enter("zero gravity");
         Assert.False(Get<Rigidbody>("Player").useGravity);
@@ -141,10 +146,13 @@ public class ConsoleTests : GameTest
         Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("pivot").constraints);
         Enter("play");
         Assert.Equal(RigidbodyConstraints.None, Get<Rigidbody>("pivot").constraints);
+        Assert.Equal("", Text("LAST_MESSAGE"));
         Run("press Pause");
         Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("pivot").constraints);
         Run("press Pause");
         Assert.Equal(RigidbodyConstraints.None, Get<Rigidbody>("pivot").constraints);
+        Enter("fizzx off");
+        Assert.Null(Get<Rigidbody>("pivot"));
     }
 
     [Fact]

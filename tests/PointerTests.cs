@@ -16,10 +16,12 @@ public class PointerTests : GameTest
         Run("press E");
         Assert.True(Get<MOD_PRESS>("BUTTON A").depressed);
         Assert.Equal(a - 0.05f, Find("BUTTON A").transform.position.z, 4);
-        Assert.Equal(b + 0.05f, Find("BUTTON B").transform.position.z, 4);
+        Assert.Equal(b, Find("BUTTON B").transform.position.z, 4);
         Assert.False(Find("ROOM_LIGHT").activeSelf);
         Run("wait 32");
         Assert.False(Get<MOD_PRESS>("BUTTON A").depressed);
+        Assert.Equal(a, Find("BUTTON A").transform.position.z, 4);
+        Run("press E", "press E", "wait 32");
         Assert.Equal(a, Find("BUTTON A").transform.position.z, 4);
     }
 
