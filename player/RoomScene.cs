@@ -219,6 +219,9 @@ namespace PlayerHost
             enter.codeLight2a = CodeLight(2, "a"); enter.codeLight2b = CodeLight(2, "b");
             enter.codeLight3a = CodeLight(3, "a"); enter.codeLight3b = CodeLight(3, "b");
             enter.codeLight4a = CodeLight(4, "a"); enter.codeLight4b = CodeLight(4, "b");
+            // the number keys reach the keypad from where the player stands in front of the board
+            Trigger(keypad, new Vector3(5, 4, 2.8f)).GetComponent<BoxCollider>().center = new Vector3(1.4f, 0, -3);
+            keypad.layer = 2;
             var codeKeys = keypad.AddComponent<EXIT_CODE_KEYS>();
             codeKeys.codePanel = keypad;
             codeKeys.button0 = digits[0]; codeKeys.button1 = digits[1]; codeKeys.button2 = digits[2];

@@ -26,6 +26,12 @@ public class EXIT_CODE_KEYS : MonoBehaviour
         // Clicks and the enter key move the panel's currentCodeNo too, so codePos follows it.
         codePos = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo;
 
+        // Keys only reach the panel whose trigger the player stands in.
+        if (isCloseEnough == false)
+        {
+            return;
+        }
+
         // Every frame without power logs NO POWER, not just when a key is pressed.
         if (codePanel.GetComponent<MOD_POWER>().hasPower)
         {

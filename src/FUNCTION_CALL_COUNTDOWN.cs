@@ -50,18 +50,22 @@ public class FUNCTION_CALL_COUNTDOWN : MonoBehaviour
         else
         {
             // With no assigned timer, it looks up the scene object named "count down" by name. The
-            // result is cached for later calls.
+            // result is cached for later calls. Find sees active objects only, so an inactive timer
+            // has to be assigned.
             countdownTimer = GameObject.Find("count down");
-            
-            countdownTimer.SetActive(true);
 
-            if (countdownTimer.GetComponent<MOD_COUNTDOWN>().countDown == true)
-            {//run mode
-                countdownTimer.GetComponent<MOD_COUNTDOWN>().resumeTimer();
-            }
-            else
-            {//edit mode
-                countdownTimer.GetComponent<MOD_COUNTDOWN>().startTimer(120f);
+            if (countdownTimer != null)
+            {
+                countdownTimer.SetActive(true);
+
+                if (countdownTimer.GetComponent<MOD_COUNTDOWN>().countDown == true)
+                {//run mode
+                    countdownTimer.GetComponent<MOD_COUNTDOWN>().resumeTimer();
+                }
+                else
+                {//edit mode
+                    countdownTimer.GetComponent<MOD_COUNTDOWN>().startTimer(120f);
+                }
             }
         }
     }

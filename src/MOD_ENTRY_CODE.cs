@@ -52,9 +52,8 @@ public class MOD_ENTRY_CODE : MonoBehaviour
 
         for (int i = 0; i < entryCodeLength; i++)
         {
-            // The int overload of Random.Range excludes the upper bound, so each digit is 0 to 8
-            // and 9 never appears in a code.
-            entryCodes[i] = Random.Range(0, 9);
+            // The int overload of Random.Range excludes the upper bound, so each digit is 0 to 9.
+            entryCodes[i] = Random.Range(0, 10);
         }
 
         string correctCheck = "";

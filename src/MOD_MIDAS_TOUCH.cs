@@ -20,6 +20,9 @@ public class MOD_MIDAS_TOUCH : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
         // when something enters, we change its material to our new material.
-        collision.gameObject.GetComponent<Renderer>().material = matToPaint;
+        if (collision.gameObject.GetComponent<Renderer>())
+        {
+            collision.gameObject.GetComponent<Renderer>().material = matToPaint;
+        }
     }
 }

@@ -11,6 +11,7 @@ public class MOD_OPEN_CLOSE : MonoBehaviour
     public bool isOpen;
     public int openRotation = -90;
     public int closeRotation;
+    private int collidersInside;
 
 
     // Start is called before the first frame update
@@ -41,11 +42,13 @@ public class MOD_OPEN_CLOSE : MonoBehaviour
     public void OnTriggerEnter(Collider other)
     {
         // Any collider counts, not only the player.
+        collidersInside++;
         closeEnough = true;
     }
 
     public void OnTriggerExit(Collider other)
     {
-        closeEnough = false;
+        collidersInside--;
+        closeEnough = collidersInside > 0;
     }
 }

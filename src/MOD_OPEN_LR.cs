@@ -199,7 +199,7 @@ public class MOD_OPEN_LR : MonoBehaviour
                 }
                 if (reverseDir == true)
                 {
-                    if ((this.gameObject.transform.position.y) < closedY)
+                    if ((this.gameObject.transform.position.y) > closedY)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;

@@ -52,8 +52,8 @@ public class MOD_POWER : MonoBehaviour
     }
     void Update()
     {
-        // The lookup here runs only while both flags are false.
-        if (this.findPowerSource == false && this.foundPowerSource == false)
+        // The lookup here runs while findPowerSource is set, until ROOM_POWER is found.
+        if (this.findPowerSource == true)
         {
             if (this.masterPowerSource == null)
             {
@@ -67,7 +67,7 @@ public class MOD_POWER : MonoBehaviour
                 else
                 {
                     foundPowerSource = false;
-                    findPowerSource = false;
+                    findPowerSource = true;
                 }
             }
             else

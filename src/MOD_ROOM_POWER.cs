@@ -46,7 +46,11 @@ public class MOD_ROOM_POWER : MonoBehaviour
     }
     void Update()
     {
-
+        // Looks for ROOM again while it has not been found, or after UPDATE_ROOM_POWER.
+        if (this.findRoomToPower == true)
+        {
+            Start();
+        }
     }
 
     public void UPDATE_ROOM_POWER()
@@ -94,12 +98,11 @@ public class MOD_ROOM_POWER : MonoBehaviour
     }
 
     /// <summary>
-    /// The level is not checked here, so any power-tagged fuse that leaves clears the room's
-    /// connection, even one that never matched.
+    /// Only a fuse of the required level that leaves clears the room's connection.
     /// </summary>
     public void OnCollisionExit(Collision other)
     {
-        if ((this.gameObject.GetComponent<MOD_SPECIAL_OBJECT>().objectID == "power") && (other.gameObject.GetComponent<MOD_SPECIAL_OBJECT>()) && (other.gameObject.GetComponent<MOD_SPECIAL_OBJECT>().objectID == "power") && (other.gameObject.GetComponent<MOD_POWER>()))
+        if ((this.gameObject.GetComponent<MOD_SPECIAL_OBJECT>().objectID == "power") && (other.gameObject.GetComponent<MOD_SPECIAL_OBJECT>()) && (other.gameObject.GetComponent<MOD_SPECIAL_OBJECT>().objectID == "power") && (other.gameObject.GetComponent<MOD_POWER>()) && (other.gameObject.GetComponent<MOD_POWER>().powerLevel == this.powerLevelRequired))
         {
             other.gameObject.GetComponent<MOD_POWER>().connectedToPowerSource = false;
 

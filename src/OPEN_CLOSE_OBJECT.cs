@@ -8,13 +8,13 @@ public class OPEN_CLOSE_OBJECT : MonoBehaviour
 {
     private void Start()
     {
-        
+        closedPosition = gameObject.transform.position;
     }
 
     private void Update()
     {
-        // Only the UP direction has a stop condition; DOWN, LEFT and RIGHT keep moving every frame
-        // while isOpening stays true.
+        // UP stops at a height taken from the Y scale; DOWN, LEFT and RIGHT stop 1.25 times the
+        // object's scale on that axis away from where it stood at Start.
         if (!isOpen && isOpening)
         {
             if (openDirection == "UP")
@@ -32,17 +32,35 @@ public class OPEN_CLOSE_OBJECT : MonoBehaviour
 
             if (openDirection == "DOWN")
             {
-                gameObject.transform.position -= new Vector3(0.0f, 0.1f, 0f);
+                if (gameObject.transform.position.y >= closedPosition.y - gameObject.transform.localScale.y * 1.25) {
+                    gameObject.transform.position -= new Vector3(0.0f, 0.1f, 0f);
+                }
+                else {
+                    isOpen = true;
+                    isOpening = false;
+                }
             }
 
             if (openDirection == "LEFT")
             {
-                gameObject.transform.position -= new Vector3(0.1f, 0.0f, 0f);
+                if (gameObject.transform.position.x >= closedPosition.x - gameObject.transform.localScale.x * 1.25) {
+                    gameObject.transform.position -= new Vector3(0.1f, 0.0f, 0f);
+                }
+                else {
+                    isOpen = true;
+                    isOpening = false;
+                }
             }
 
             if (openDirection == "RIGHT")
             {
-                gameObject.transform.position += new Vector3(0.1f, 0.0f, 0f);
+                if (gameObject.transform.position.x <= closedPosition.x + gameObject.transform.localScale.x * 1.25) {
+                    gameObject.transform.position += new Vector3(0.1f, 0.0f, 0f);
+                }
+                else {
+                    isOpen = true;
+                    isOpening = false;
+                }
             }
         }
 
@@ -70,6 +88,7 @@ public class OPEN_CLOSE_OBJECT : MonoBehaviour
     public string closeDirection = "DOWN";
     public bool isClosing = false;
     public bool isClosed = true;
+    private Vector3 closedPosition;
 
     /// <summary>
     /// Both flags start false on each call so a close can interrupt an opening in progress.

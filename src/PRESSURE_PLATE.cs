@@ -16,8 +16,12 @@ public class PRESSURE_PLATE : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
+        if (other.tag == "OBJECTS")
+        {
+            objectsOnPlate++;
+        }
         // underPressure blocks a second object from retriggering, so only the first entry and the
-        // next matching exit take effect.
+        // exit of the last object take effect.
         if (underPressure == false && other.tag == "OBJECTS")
         {
             Debug.Log("PRESSURE PLATE ACTIVATED");
@@ -44,9 +48,12 @@ public class PRESSURE_PLATE : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        // Any OBJECTS collider leaving releases the plate, even if another object is still resting
-        // on it.
-        if (underPressure && other.tag == "OBJECTS")
+        if (other.tag == "OBJECTS")
+        {
+            objectsOnPlate--;
+        }
+        // The plate is released once no OBJECTS collider rests on it.
+        if (underPressure && other.tag == "OBJECTS" && objectsOnPlate == 0)
         {
             Debug.Log("PRESSURE PLATE DE-ACTIVATED");
             if (linkedTo != null)
@@ -102,4 +109,5 @@ public class PRESSURE_PLATE : MonoBehaviour
     public string pressureActionON = "OPEN";
     public string pressureActionOFF = "CLOSE";
     public bool underPressure = false;
+    private int objectsOnPlate;
 }

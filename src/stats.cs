@@ -12,7 +12,7 @@ public class stats : MonoBehaviour
     }
 
     // Update is called once per frame
-    private float plasticBottleCount;
+    private long plasticBottleCount;
     void Update()
     {
       // Adds 20,000 per frame, so the growth rate depends on frame rate, not elapsed time.

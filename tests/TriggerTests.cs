@@ -74,6 +74,10 @@ public class TriggerTests : GameTest
     public void J20_TheCountdownRunsHoldsAndResumes()
     {
         var countdown = Get<MOD_COUNTDOWN>("count down");
+        Find("count down").SetActive(false);
+        Run("ui COUNTDOWN CALLER|FUNCTION_CALL_COUNTDOWN.FunctionToCall");
+        Assert.DoesNotContain("Exception", Output);
+        Find("count down").SetActive(true);
         Run("ui count down|FUNCTION_START_COUNTDOWN.startCountDown", "wait 60");
         Assert.Equal(119f, countdown.timeLeft, 1);
         Assert.Equal(((int)countdown.timeLeft).ToString(), Get<TextMeshPro>("countDownDisplay").text);
@@ -138,6 +142,16 @@ public class TriggerTests : GameTest
         Assert.Equal("Door is opening!", Text("LAST_MESSAGE"));
         Run("wait 30");
         Assert.True(door.position.x < 7.5f);
+
+        var hatch = new GameObject("HATCH DOOR");
+        hatch.transform.position = new Vector3(20, 1, 20);
+        hatch.transform.localScale = new Vector3(1, 2, 0.2f);
+        var lift = hatch.AddComponent<MOD_OPEN_LR>();
+        lift.openDir = "Y";
+        lift.reverseDir = true;
+        Run("press K", "wait 20", "press L", "wait 40");
+        Assert.False(lift.isOpen);
+        Assert.Equal(0.9f, hatch.transform.position.y, 0.1f);
     }
 
     [Fact]
@@ -155,15 +169,26 @@ public class TriggerTests : GameTest
         Run("wait 20");
         Assert.True(Get<OPEN_CLOSE_OBJECT>("GATE").isOpen);
         Assert.True(Find("GATE").transform.position.y > 2.5f);
+
+        Get<OPEN_CLOSE_OBJECT>("GATE").openDirection = "LEFT";
+        Lift("pivot");
+        Run("wait 20");
+        MoveTo("pivot", "plate");
+        Run("wait 40");
+        Assert.True(Get<OPEN_CLOSE_OBJECT>("GATE").isOpen);
+        Assert.Equal(7.4f, Find("GATE").transform.position.x, 0.1f);
     }
 
     [Fact]
-    public void ASecondObjectOnThePlateChangesNothingAndEitherLeavingClosesTheGate()
+    public void ASecondObjectOnThePlateChangesNothingAndTheLastLeavingClosesTheGate()
     {
         MoveTo("pivot", "plate");
         MoveTo("crate", "plate");
         Assert.Single(Output.Split('\n').Where(l => l.StartsWith("PRESSURE PLATE ACTIVATED")));
         Lift("crate");
+        Assert.True(Get<PRESSURE_PLATE>("plate").underPressure);
+        Assert.False(Get<OPEN_CLOSE_OBJECT>("GATE").isClosing);
+        Lift("pivot");
         Assert.False(Get<PRESSURE_PLATE>("plate").underPressure);
         Assert.True(Get<OPEN_CLOSE_OBJECT>("GATE").isClosing);
     }
