@@ -28,12 +28,15 @@ public class EDITOR_GRID : MonoBehaviour
         {
             gameObject.GetComponent<MeshRenderer>().enabled = true;
         }
+        else
+        {
+            gameObject.GetComponent<MeshRenderer>().enabled = false;
+        }
     }
 
     public void OnMouseExit()
     {
-        // If the editor turns off while hovered, the mesh stays visible because this check then
-        // fails.
+        // If the editor turns off while hovered, OnMouseOver has already hidden the mesh.
         if (MODULE_EDITOR.EDITOR_GRID_ON == true && MODULE_EDITOR.CORE_EDITOR_ON == true)
         {
             gameObject.GetComponent<MeshRenderer>().enabled = false;

@@ -97,7 +97,7 @@ public class GAME_CONTROLLER : MonoBehaviour
                                                 // Snaps the object to the hand position; it does not
                                                 // follow the hand after this frame.
                                                 MODULE_INTERACTION.activeObject_RELAY.transform.position = CHARACTER_CONTROLLER.playerHand_RELAY.transform.position;
-                                                MODULE_INTERACTION.activeObject_RELAY.transform.localRotation = new Quaternion(0.0f, 0.0f, 0.0f, 0.0f);
+                                                MODULE_INTERACTION.activeObject_RELAY.transform.localRotation = Quaternion.identity;
                                                 if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<Rigidbody>() != null)
                                                 { 
                                                     // Freezing all axes stops gravity and collisions

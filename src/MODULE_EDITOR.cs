@@ -157,16 +157,18 @@ public class MODULE_EDITOR : MonoBehaviour
 
         if ((Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl)))
         {
-            if (Input.GetKeyDown(KeyCode.V))
+            // Clones whatever MODULE_INTERACTION marks active, if anything.
+            if (Input.GetKeyDown(KeyCode.V) && roomController.GetComponent<MODULE_INTERACTION>().activeObject != null)
             {
-                // Clones whatever MODULE_INTERACTION marks active; with none set, Instantiate
-                // receives null.
                 GameObject copiedObject_TEMP = Instantiate(roomController.GetComponent<MODULE_INTERACTION>().activeObject);
 
                 copiedObject_TEMP.transform.position = playerHand.transform.position;
-                // The clone loses any freeze from the source so it falls freely; this needs a
-                // Rigidbody on the clone.
-                copiedObject_TEMP.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                // The clone loses any freeze from the source so it falls freely, if it has a
+                // Rigidbody.
+                if (copiedObject_TEMP.GetComponent<Rigidbody>() != null)
+                {
+                    copiedObject_TEMP.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                }
             }
         }
 

@@ -25,6 +25,7 @@ public class MODULE_INTERACTION : MonoBehaviour
     void Start()
     {
         Cursor.lockState = CursorLockMode.Locked;
+        MOUSE_IS_LOCKED = true;
         // Starts with the object named "pivot"; the value is null if the scene has none.
         activeObject = GameObject.Find("pivot");
 
@@ -122,6 +123,8 @@ public class MODULE_INTERACTION : MonoBehaviour
             CORE_DEBUG.DebugFeedback("HOLD ESCAPE TO QUIT");
             MOUSE_IS_LOCKED = false;
             Cursor.lockState = CursorLockMode.None;
+            Cursor.visible = true;
+            UI_CONTROLLER.crosshair_RELAY.gameObject.SetActive(false);
             CAMERA_CONTROLLER.mouseLook_ON = false;
         }
 

@@ -136,11 +136,14 @@ public class SCRIPT_INTERACTION : MonoBehaviour
                     }
                 }
 
-                // Clicking a light links it to the active object's MOD_SWITCH, then selects the
-                // light; this assumes the active object carries MOD_SWITCH.
+                // Clicking a light links it to the active object's MOD_SWITCH, if it has one, then
+                // selects the light.
                 if (property_interactionType == "INTERACTION_LIGHT")
                 {
-                    MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_SWITCH>().property_attachedTo = this.gameObject;
+                    if (MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_SWITCH>() != null)
+                    {
+                        MODULE_INTERACTION.activeObject_RELAY.GetComponent<MOD_SWITCH>().property_attachedTo = this.gameObject;
+                    }
                     MODULE_INTERACTION.activeObject_RELAY = this.gameObject;
                 }
             }

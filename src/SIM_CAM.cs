@@ -44,12 +44,14 @@ public class SIM_CAM : MonoBehaviour
                 // does not edit the room.
                 if (Input.GetKeyDown(KeyCode.G) && EventSystem.current.currentSelectedGameObject == null)
                 {
-                    // This runs on every G press, so each press adds another Rigidbody call on the
-                    // same object.
-                    SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.AddComponent<Rigidbody>();
+                    // The Rigidbody is only added when the object has none yet.
+                    if (SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<Rigidbody>() == null)
+                    {
+                        SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.AddComponent<Rigidbody>();
+                    }
                     SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
-                    SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
-                    SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
+                    SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezePositionX;
+                    SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezePositionZ;
                 }
             }
 
@@ -305,7 +307,7 @@ public class SIM_CAM : MonoBehaviour
 
                         if (hit.collider.transform.parent != null)
                         {
-                            if (hit.collider.transform.parent.GetComponent<Transform>().gameObject.name == "ROOM_OBJECTS" || hit.collider.transform.parent.GetComponent<Transform>().gameObject.name == "ROOM_FLOOR" || hit.collider.transform.parent.GetComponent<Transform>().gameObject.name == "ROOM_WALLS" && hit.collider.gameObject.tag == "ROOM_PUZZLES")
+                            if (hit.collider.transform.parent.GetComponent<Transform>().gameObject.name == "ROOM_OBJECTS" || hit.collider.transform.parent.GetComponent<Transform>().gameObject.name == "ROOM_FLOOR" || hit.collider.transform.parent.GetComponent<Transform>().gameObject.name == "ROOM_WALLS" || hit.collider.gameObject.tag == "ROOM_PUZZLES")
                             {
                                 if (hit.collider.gameObject.GetComponent<MOD_SPECIAL_OBJECT>())
                                 {
@@ -411,10 +413,14 @@ public class SIM_CAM : MonoBehaviour
             }
 
             // Move put down
+            // Releasing the button resets the drag delay, also over UI, so the next drag again
+            // waits 10 frames.
+            if (Input.GetMouseButtonUp(0))
+            {
+                dragCounter = 0;
+            }
             if (Input.GetMouseButtonUp(0) && !EventSystem.current.IsPointerOverGameObject())
             {
-                // Releasing the button resets the drag delay, so the next drag again waits 10
-                // frames.
                 dragCounter = 0;
                 if (SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY != null)
                 {

@@ -278,10 +278,10 @@ public class SIM_CONTROLLER : MonoBehaviour
                 string resourcePath = Application.dataPath + "/escapeRooms/";
                 DirectoryInfo dir = new DirectoryInfo(Path.Combine(resourcePath));
                 FileInfo[] info = dir.GetFiles("*.escaperoom*");
+                // The list is rebuilt on each opening, so each file is listed once.
+                DATA_LOAD_SELECTOR.options.Clear();
                 foreach (FileInfo f in info) {
                     string tempString = Path.GetFileName(Convert.ToString(f));
-                    // Options are appended on each opening without clearing, so reopening the
-                    // panel lists the same files again.
                     DATA_LOAD_SELECTOR.options.Add(new TMP_Dropdown.OptionData(){
                         text = tempString
                     });
@@ -319,6 +319,7 @@ public class SIM_CONTROLLER : MonoBehaviour
             string resourcePath = Application.dataPath + "/escapeRooms/";
             DirectoryInfo dir = new DirectoryInfo(Path.Combine(resourcePath));
             FileInfo[] info = dir.GetFiles("*.escaperoom*");
+            DATA_LOAD_SELECTOR.options.Clear();
             foreach (FileInfo f in info) {
                 string tempString = Path.GetFileName(Convert.ToString(f));
                 DATA_LOAD_SELECTOR.options.Add(new TMP_Dropdown.OptionData(){
@@ -359,6 +360,7 @@ public class SIM_CONTROLLER : MonoBehaviour
         if (buildPrefab == null)
         {
             Debug.Log("BUILD OBJECT: FAILED, NO SUCH OBJECT!");
+            return;
         }
         else
         {
@@ -472,6 +474,7 @@ public class SIM_CONTROLLER : MonoBehaviour
         if (buildPrefab == null)
         {
             Debug.Log("BUILD OBJECT: FAILED, NO SUCH OBJECT!");
+            return;
         }
         else
         {
@@ -658,17 +661,19 @@ public class SIM_CONTROLLER : MonoBehaviour
         {
             SIM_MODE_ON_SELECTION_UI_RELAY.SetActive(true);
             SIM_UI_OBJECT_NAME_FIELD_RELAY.GetComponent<TMP_InputField>().text = SIM_MODE_SELECTED_OBJECT_RELAY.name;
-            // The tag dropdown is searched for the text it already shows, so its value stays as it
-            // was rather than following the object's tag.
+            // The tag dropdown is searched for the object's tag.
             int index = SIM_UI_OBJECT_TAG_FIELD_RELAY.GetComponent<TMP_Dropdown>().options
-                .FindIndex(i => i.text.Equals(SIM_UI_OBJECT_TAG_FIELD_RELAY.GetComponent<TMP_Dropdown>().options[SIM_UI_OBJECT_TAG_FIELD_RELAY.GetComponent<TMP_Dropdown>().value].text));
+                .FindIndex(i => i.text.Equals(SIM_MODE_SELECTED_OBJECT_RELAY.tag));
             SIM_UI_OBJECT_TAG_FIELD_RELAY.GetComponent<TMP_Dropdown>().value = index;
 
-            // The value line is refreshed only for objects with MOD_SPECIAL_OBJECT; for other
-            // objects the previous text stays.
+            // Objects without MOD_SPECIAL_OBJECT show $0.
             if (SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<MOD_SPECIAL_OBJECT>())
             {
                 SIM_UI_OBJECT_VALUE_RELAY.text = "VALUE: $" + SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<MOD_SPECIAL_OBJECT>().objectCost;
+            }
+            else
+            {
+                SIM_UI_OBJECT_VALUE_RELAY.text = "VALUE: $0";
             }
             
             SIM_UI_SELL_BUTTON_RELAY.SetActive(true);
@@ -962,9 +967,10 @@ public class SIM_CONTROLLER : MonoBehaviour
 
     public void SIM_SELL_OBJECT()
     {
-        // This branch is checked before any null test, so it expects an object to be selected; the
-        // null check only guards the branch for parentless objects.
-        if (SIM_MODE_SELECTED_OBJECT_RELAY.transform.parent != null)
+        // This branch is checked before any null test, so it expects an object to be selected. A
+        // parented object without MOD_SPECIAL_OBJECT goes to the parentless branch, which sells
+        // nothing without it.
+        if (SIM_MODE_SELECTED_OBJECT_RELAY.transform.parent != null && SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<MOD_SPECIAL_OBJECT>() != null)
         {
                             
             if (SIM_MODE_SELECTED_OBJECT_RELAY.transform.parent.gameObject.name == "ROOM_OBJECTS" || SIM_MODE_SELECTED_OBJECT_RELAY.transform.parent.gameObject.name == "ROOM_FLOOR" || SIM_MODE_SELECTED_OBJECT_RELAY.transform.parent.gameObject.name == "ROOM_WALLS" || SIM_MODE_SELECTED_OBJECT_RELAY.gameObject.tag == "ROOM_PUZZLES")

@@ -100,6 +100,10 @@ public class TOOL_CONTROLLER : MonoBehaviour
                 }
                 else
                 {//equip raygun
+                    toolPaintGun.GetComponent<TOOL_PAINTGUN>().paintGunIsEquipped = false;
+
+                    toolAirGun.GetComponent<TOOL_AIRGUN>().airGunIsEquipped = false;
+
                     toolRayGun.GetComponent<TOOL_RAYGUN>().rayGunIsEquipped = true;
 
                     activeToolText.text = "TOOL: RAY GUN [" + TOOL_RAYGUN.rayGunMode_RELAY + "]";

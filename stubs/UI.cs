@@ -68,8 +68,15 @@ namespace TMPro
             public OptionData(string text) { this.text = text; }
         }
 
-        public int value;
         public List<OptionData> options = new List<OptionData>();
+
+        // Kept within the options, as Unity's dropdown keeps it.
+        int selected;
+        public int value
+        {
+            get { return selected; }
+            set { selected = options.Count == 0 ? value : System.Math.Max(0, System.Math.Min(value, options.Count - 1)); }
+        }
     }
 
     public class TMP_InputField : UnityEngine.EventSystems.UIBehaviour

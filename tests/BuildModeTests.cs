@@ -52,6 +52,8 @@ public class BuildModeTests : GameTest
         Assert.Equal(315f, pivot.eulerAngles.y, 2);
         Run("hold LeftShift", "press Z", "release LeftShift");
         Assert.Equal(330f, pivot.eulerAngles.y, 2);
+        Run("press G");
+        Assert.Equal(RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ, Get<Rigidbody>("pivot").constraints);
 
         PointAt("pivot");
         Run("drag", "wait 10", "mouse 1240 820", "wait 1", "drop");
@@ -65,6 +67,12 @@ public class BuildModeTests : GameTest
         Assert.Equal(350f, Find("SimCamController").transform.eulerAngles.y, 2);
         Run("hold S", "wait 2", "release S");
         Assert.Equal(72f, Get<Camera>("SimCam").fieldOfView);
+
+        Run("press Tab");
+        Console("crate", "attach to", "ROOM_WALLS", "crate", "relocate", "5", "0", "5");
+        Run("press Tab");
+        ClickOn("crate");
+        Assert.Same(Find("crate"), SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY);
     }
 
     [Fact]
@@ -99,6 +107,14 @@ public class BuildModeTests : GameTest
 
         Run("field SIM_MODE_BUILD_SELECTOR|1", "ui SimController|SIM_CONTROLLER.BUILD_OBJECT");
         Assert.Equal(new Vector3(0, 1, 0), Find("screen").transform.position);
+
+        var list = Get<TMP_Dropdown>("SIM_MODE_BUILD_SELECTOR");
+        list.options.Add(new TMP_Dropdown.OptionData("lamp post"));
+        Run("field SIM_MODE_BUILD_SELECTOR|" + (list.options.Count - 1));
+        PointAt("pivot");
+        Run("click 1");
+        Assert.Contains("BUILD OBJECT: FAILED, NO SUCH OBJECT!", Output);
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]
@@ -116,6 +132,13 @@ public class BuildModeTests : GameTest
         Run("press Delete");
         Assert.Equal("Can't sell that!", Text("LAST_MESSAGE"));
         Assert.Equal("$5150", Money);
+
+        ClickOn("LAMP");
+        Console("LAMP", "attach to", "crate");
+        Run("press Delete");
+        Assert.Equal("$5150", Money);
+        Assert.NotNull(Find("crate"));
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]

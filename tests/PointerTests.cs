@@ -71,6 +71,11 @@ public class PointerTests : GameTest
 
         Run("press BackQuote", "click 2");
         Assert.Null(MODULE_INTERACTION.activeObject_RELAY);
+        ClickOn("LAMP");
+        ClickOn("LAMP");
+        Assert.Same(Find("LAMP"), MODULE_INTERACTION.activeObject_RELAY);
+        Assert.DoesNotContain("Exception", Output);
+        Run("click 2");
         ClickOn("SWITCH");
         ClickOn("LAMP");
         Assert.Same(Find("LAMP"), Get<MOD_SWITCH>("SWITCH").property_attachedTo);
@@ -97,6 +102,9 @@ public class PointerTests : GameTest
         Run("press Alpha4");
         Assert.Equal("TOOL: AIR GUN", Text("TOOL_TEXT"));
         Assert.False(Get<TOOL_PAINTGUN>("TOOL_PAINTGUN").paintGunIsEquipped);
+        Run("press Alpha3");
+        Assert.False(Get<TOOL_AIRGUN>("TOOL_AIRGUN").airGunIsEquipped);
+        Run("press Alpha4");
         Run("hold LeftShift", "press Backspace", "release LeftShift");
 
         Enter("crate");
