@@ -349,10 +349,13 @@ public class CORE_CONSOLE : MonoBehaviour
                     attachToObject.transform.parent = target.transform;
 
                     // Lock-down prefab
-                    attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isLocked = true;
-                    attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isInteractable = false;
-                    attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isGrabbable = false;
-                    attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isStatic = true;
+                    if (attachToObject.GetComponent<HIGHLIGHT_OBJECT>())
+                    {
+                        attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isLocked = true;
+                        attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isInteractable = false;
+                        attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isGrabbable = false;
+                        attachToObject.GetComponent<HIGHLIGHT_OBJECT>().isStatic = true;
+                    }
 
                     if (attachToObject.gameObject.GetComponent<Rigidbody>())
                     {

@@ -70,6 +70,8 @@ public class ConsoleTests : GameTest
         Assert.True(Get<HIGHLIGHT_OBJECT>("crate1").isLocked);
         Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("crate1").constraints);
         Assert.True(Get<HIGHLIGHT_OBJECT>("crate1").isStatic);
+        Enter("BUTTON A", "attach to", "crate1");
+        Assert.Same(Find("crate1").transform, Find("BUTTON A").transform.parent);
 
         Enter("box", "delete");
         Assert.Equal("OBJECT DELETED: box", Text("LAST_MESSAGE"));
