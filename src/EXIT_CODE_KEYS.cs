@@ -217,17 +217,22 @@ public class EXIT_CODE_KEYS : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider entering or leaving sets isCloseEnough, without checking what it is.
+    /// Any collider entering sets isCloseEnough, without checking what it is; it clears once none
+    /// is left inside.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
+        collidersInside++;
         isCloseEnough = true;
     }
 
     void OnTriggerExit(Collider other)
     {
-        isCloseEnough = false;
+        collidersInside--;
+        isCloseEnough = collidersInside > 0;
     }
+
+    int collidersInside;
 
     public GameObject codePanel;
     public bool isCloseEnough = false;
