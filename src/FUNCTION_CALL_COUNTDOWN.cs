@@ -34,6 +34,14 @@ public class FUNCTION_CALL_COUNTDOWN : MonoBehaviour
     /// </summary>
     public void FunctionToCall()
     {
+        if (countdownTimer == null)
+        {
+            // With no assigned timer, it looks up the scene object named "count down" by name. The
+            // result is cached for later calls. Find sees active objects only, so an inactive timer
+            // has to be assigned.
+            countdownTimer = GameObject.Find("count down");
+        }
+
         if (countdownTimer != null)
         {
             countdownTimer.SetActive(true);
@@ -45,27 +53,6 @@ public class FUNCTION_CALL_COUNTDOWN : MonoBehaviour
             else
             {//edit mode
                 countdownTimer.GetComponent<MOD_COUNTDOWN>().startTimer(120f);
-            }
-        }
-        else
-        {
-            // With no assigned timer, it looks up the scene object named "count down" by name. The
-            // result is cached for later calls. Find sees active objects only, so an inactive timer
-            // has to be assigned.
-            countdownTimer = GameObject.Find("count down");
-
-            if (countdownTimer != null)
-            {
-                countdownTimer.SetActive(true);
-
-                if (countdownTimer.GetComponent<MOD_COUNTDOWN>().countDown == true)
-                {//run mode
-                    countdownTimer.GetComponent<MOD_COUNTDOWN>().resumeTimer();
-                }
-                else
-                {//edit mode
-                    countdownTimer.GetComponent<MOD_COUNTDOWN>().startTimer(120f);
-                }
             }
         }
     }

@@ -421,7 +421,6 @@ public class SIM_CAM : MonoBehaviour
             }
             if (Input.GetMouseButtonUp(0) && !EventSystem.current.IsPointerOverGameObject())
             {
-                dragCounter = 0;
                 if (SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY != null)
                 {
                     SIM_CONTROLLER.SIM_MODE_BUILD_CUBE_RELAY.transform.position = SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.transform.position;
