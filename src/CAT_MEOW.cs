@@ -15,8 +15,8 @@ public class CAT_MEOW : MonoBehaviour
 	private void OnCollisionEnter(Collision collision)
 	{
 		// Any collision plays the meow, pitched randomly between 0.25 and 1.25.
-		base.gameObject.GetComponent<AudioSource>().pitch = UnityEngine.Random.Range(0.25f, 1.25f);
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().pitch = UnityEngine.Random.Range(0.25f, 1.25f);
+		gameObject.GetComponent<AudioSource>().Play();
 	}
 
 	private void OnTriggerEnter(Collider other)

@@ -13,15 +13,15 @@ public class MOD_ROTATE : MonoBehaviour
 			if (this.isRotatingOnX)
 			{
 				// rotationSpeed is applied in degrees per frame, with no deltaTime scaling.
-				base.gameObject.transform.Rotate(this.rotationSpeed, 0f, 0f);
+				gameObject.transform.Rotate(this.rotationSpeed, 0f, 0f);
 			}
 			if (this.isRotatingOnY)
 			{
-				base.gameObject.transform.Rotate(0f, this.rotationSpeed, 0f);
+				gameObject.transform.Rotate(0f, this.rotationSpeed, 0f);
 			}
 			if (this.isRotatingOnZ)
 			{
-				base.gameObject.transform.Rotate(0f, 0f, this.rotationSpeed);
+				gameObject.transform.Rotate(0f, 0f, this.rotationSpeed);
 			}
 		}
 	}

@@ -31,7 +31,7 @@ public class MOD_SLIDING_DOOR : MonoBehaviour
 		{
 			// Requires a MOD_POWER component on this same object whenever doorsRequirePower is
 			// set.
-			if (base.GetComponent<MOD_POWER>().hasPower)
+			if (GetComponent<MOD_POWER>().hasPower)
 			{
 				this.doorsHavePower = true;
 			}
@@ -44,43 +44,43 @@ public class MOD_SLIDING_DOOR : MonoBehaviour
 				return;
 			}
 		}
-		if (this.leftDoorDirection == MOD_SLIDING_DOOR.LeftDoorOpenDirection.xminus)
+		if (this.leftDoorDirection == LeftDoorOpenDirection.xminus)
 		{
 			// Each frame moves a fraction Time.deltaTime * openSpeed of the remaining gap, e.g.
 			// openSpeed 2 at 60 fps is about 3.3%, so the door eases toward its target without
 			// ever landing exactly on it.
 			leftDoor.localPosition = new Vector3(Mathf.Lerp(leftDoor.localPosition.x, this.defaultLeftDoorPosition.x - (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed), leftDoor.localPosition.y, leftDoor.localPosition.z);
 		}
-		else if (this.leftDoorDirection == MOD_SLIDING_DOOR.LeftDoorOpenDirection.xplus)
+		else if (this.leftDoorDirection == LeftDoorOpenDirection.xplus)
 		{
 			leftDoor.localPosition = new Vector3(Mathf.Lerp(leftDoor.localPosition.x, this.defaultLeftDoorPosition.x + (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed), leftDoor.localPosition.y, leftDoor.localPosition.z);
 		}
-		else if (this.leftDoorDirection == MOD_SLIDING_DOOR.LeftDoorOpenDirection.y)
+		else if (this.leftDoorDirection == LeftDoorOpenDirection.y)
 		{
 			// The y and z directions only add openDistance; a negative openDistance opens them the
 			// other way.
 			leftDoor.localPosition = new Vector3(leftDoor.localPosition.x, Mathf.Lerp(leftDoor.localPosition.y, this.defaultLeftDoorPosition.y + (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed), leftDoor.localPosition.z);
 		}
-		else if (this.leftDoorDirection == MOD_SLIDING_DOOR.LeftDoorOpenDirection.z)
+		else if (this.leftDoorDirection == LeftDoorOpenDirection.z)
 		{
 			leftDoor.localPosition = new Vector3(leftDoor.localPosition.x, leftDoor.localPosition.y, Mathf.Lerp(leftDoor.localPosition.z, this.defaultLeftDoorPosition.z + (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed));
 		}
-		if (this.rightDoorDirection == MOD_SLIDING_DOOR.RightDoorOpenDirection.xminus)
+		if (this.rightDoorDirection == RightDoorOpenDirection.xminus)
 		{
 			rightDoor.localPosition = new Vector3(Mathf.Lerp(rightDoor.localPosition.x, this.defaultRightDoorPosition.x - (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed), rightDoor.localPosition.y, rightDoor.localPosition.z);
 			return;
 		}
-		if (this.rightDoorDirection == MOD_SLIDING_DOOR.RightDoorOpenDirection.xplus)
+		if (this.rightDoorDirection == RightDoorOpenDirection.xplus)
 		{
 			rightDoor.localPosition = new Vector3(Mathf.Lerp(rightDoor.localPosition.x, this.defaultRightDoorPosition.x + (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed), rightDoor.localPosition.y, rightDoor.localPosition.z);
 			return;
 		}
-		if (this.rightDoorDirection == MOD_SLIDING_DOOR.RightDoorOpenDirection.y)
+		if (this.rightDoorDirection == RightDoorOpenDirection.y)
 		{
 			rightDoor.localPosition = new Vector3(rightDoor.localPosition.x, Mathf.Lerp(rightDoor.localPosition.y, this.defaultRightDoorPosition.y + (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed), rightDoor.localPosition.z);
 			return;
 		}
-		if (this.rightDoorDirection == MOD_SLIDING_DOOR.RightDoorOpenDirection.z)
+		if (this.rightDoorDirection == RightDoorOpenDirection.z)
 		{
 			rightDoor.localPosition = new Vector3(rightDoor.localPosition.x, rightDoor.localPosition.y, Mathf.Lerp(rightDoor.localPosition.z, this.defaultRightDoorPosition.z + (open ? this.openDistance : 0f), Time.deltaTime * this.openSpeed));
 		}
@@ -103,9 +103,9 @@ public class MOD_SLIDING_DOOR : MonoBehaviour
 		}
 	}
 
-	public MOD_SLIDING_DOOR.LeftDoorOpenDirection leftDoorDirection = MOD_SLIDING_DOOR.LeftDoorOpenDirection.y;
+	public LeftDoorOpenDirection leftDoorDirection = LeftDoorOpenDirection.y;
 
-	public MOD_SLIDING_DOOR.RightDoorOpenDirection rightDoorDirection = MOD_SLIDING_DOOR.RightDoorOpenDirection.y;
+	public RightDoorOpenDirection rightDoorDirection = RightDoorOpenDirection.y;
 
 	public bool doorsAreLocked;
 
