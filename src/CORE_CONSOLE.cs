@@ -1240,8 +1240,6 @@ public class CORE_CONSOLE : MonoBehaviour
     {
         if (isOn == true)
         {
-            TextMeshProUGUI entry2 = CORE.GetComponent<CORE_ACCESS>().CONSOLE_ENTRY;
-
             // The text field is drawn every GUI pass while the console is on and always shows
             // curCommand. Text typed into the field is only kept in consoleEntryText.
             GUI.skin = escapeSkin;

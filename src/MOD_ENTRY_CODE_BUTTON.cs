@@ -24,8 +24,6 @@ public class MOD_ENTRY_CODE_BUTTON : MonoBehaviour
         int currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo;
         int[] tempEntryCode = codePanel.GetComponent<MOD_ENTRY_CODE>().entryCodes;
 
-        int[] tempEnteredCode = codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode;
-
         // Tints the key to show whether this digit matches the code at the current position, which
         // gives the player per-digit feedback before Enter is pressed.
         if (System.Convert.ToInt32(buttonCode) == tempEntryCode[currentCodeNo])

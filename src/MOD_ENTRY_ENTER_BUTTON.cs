@@ -41,7 +41,6 @@ public class MOD_ENTRY_ENTER_BUTTON : MonoBehaviour
 
             int[] tempEnteredCode = codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode;
 
-            Material tempNeutralMAT = codePanel.GetComponent<MOD_ENTRY_CODE>().neutralCodeMAT;
             Material tempIncorrectMAT = codePanel.GetComponent<MOD_ENTRY_CODE>().incorrectCodeMAT;
             Material tempCorrectMAT = codePanel.GetComponent<MOD_ENTRY_CODE>().correctCodeMAT;
 

@@ -100,7 +100,6 @@ public class MOD_PORTAL : MonoBehaviour
         if (!isMachine || (isMachine && hasPower))
         {
 
-            Vector3 originRotation =  collision.transform.rotation.eulerAngles;
             // The incoming object needs a Rigidbody, because its velocity is read here and written
             // back below.
             Vector3 originVelocity = collision.rigidbody.velocity;
