@@ -162,13 +162,13 @@ public class CORE_CONSOLE : MonoBehaviour
         {
             // Holding Shift switches to a second input path that types upper case and also echoes
             // into the visible entry text.
-            TextMeshProUGUI entry2 = CORE.GetComponent<CORE_ACCESS>().CONSOLE_ENTRY;
+            TextMeshProUGUI consoleEntry = CORE.GetComponent<CORE_ACCESS>().CONSOLE_ENTRY;
 
             if (Input.GetKeyDown(KeyCode.Backspace))
             {
                 // Shift+Backspace clears the whole entry instead of removing one character.
                 SHOW_INTELLISENSE();
-                entry2.text = "";
+                consoleEntry.text = "";
                 curCommand = "";
                 // Returning here keeps this frame's key press from also reaching the Backspace and
                 // plain-typing branches below.
@@ -179,7 +179,7 @@ public class CORE_CONSOLE : MonoBehaviour
                 if (Input.inputString != "`" && Input.inputString != "☐")
                 {
                     curCommand = curCommand + Input.inputString.ToUpper();
-                    entry2.text = entry2.text + Input.inputString.ToUpper();
+                    consoleEntry.text = consoleEntry.text + Input.inputString.ToUpper();
 
 
                     SHOW_INTELLISENSE();
@@ -994,13 +994,13 @@ public class CORE_CONSOLE : MonoBehaviour
             //MOVE TO NAMED LOCATION (e.g. DIFFERENT OBJECT)
             if (activeTierCommand == "move to" || activeTierCommand == "moveto")
             {
-                GameObject moveObjecTo = MODULE_INTERACTION.activeObject_RELAY;
+                GameObject moveObjectTo = MODULE_INTERACTION.activeObject_RELAY;
                 GameObject gotoTarget = GameObject.Find(curCommand);
                 if (gotoTarget != null)
                 {
                     // Only the position is copied. The moved object is not parented and keeps its
                     // own rotation.
-                    moveObjecTo.transform.position = gotoTarget.transform.position;
+                    moveObjectTo.transform.position = gotoTarget.transform.position;
                 }
                 else
                 {

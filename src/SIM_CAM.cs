@@ -387,7 +387,7 @@ public class SIM_CAM : MonoBehaviour
                         // This is a horizontal plane at world height 0, with yPosition as its
                         // height.
                         var yPlane = new Plane(Vector3.up, Vector3.up * yPosition);
-                        var position = SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.transform;
+                        var selectedTransform = SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.transform;
                         // If the camera ray misses the plane, for example when looking above the
                         // horizon, the object stays where it is this frame.
                         if (yPlane.Raycast(ray, out var hitdist))
@@ -395,7 +395,7 @@ public class SIM_CAM : MonoBehaviour
                             // This is the point where the cursor ray meets the plane, hitdist
                             // units along the ray.
                             var targetPoint = ray.GetPoint(hitdist);
-                            position.transform.position = targetPoint;
+                            selectedTransform.transform.position = targetPoint;
                             SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.transform.position = new Vector3(SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.transform.position.x, SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.transform.position.y + 4, SIM_CONTROLLER.SIM_MODE_SELECTED_OBJECT_RELAY.transform.position.z);
                             // Y is reset to originalY, so any height from the plane point or from
                             // the line above is discarded.

@@ -577,27 +577,27 @@ public class SIM_CONTROLLER : MonoBehaviour
         
         
         roomWalls_RELAY = GameObject.FindGameObjectsWithTag("ROOM_WALL");
-        foreach (GameObject talklingObject in roomWalls_RELAY)
+        foreach (GameObject taggedObject in roomWalls_RELAY)
         {
-            if (talklingObject != null)
+            if (taggedObject != null)
             {
                 // Each wall's current material is stored in its ENTITY_DATA first, so
                 // DISABLE_SIM_CAM can put it back; every wall needs ENTITY_DATA and a
                 // MeshRenderer. Calling this twice in a row would store the hide material as the
                 // original.
-                talklingObject.GetComponent<ENTITY_DATA>().entity.OBJECT_MATERIAL = talklingObject.GetComponent<MeshRenderer>().material;
-                talklingObject.GetComponent<MeshRenderer>().material = SIM_HIDEMATERIAL_RELAY;
+                taggedObject.GetComponent<ENTITY_DATA>().entity.OBJECT_MATERIAL = taggedObject.GetComponent<MeshRenderer>().material;
+                taggedObject.GetComponent<MeshRenderer>().material = SIM_HIDEMATERIAL_RELAY;
                 
             }
         }
         
         roomCeiling_RELAY = GameObject.FindGameObjectsWithTag("ROOM_CEILING");
-        foreach (GameObject talklingObject in roomCeiling_RELAY)
+        foreach (GameObject taggedObject in roomCeiling_RELAY)
         {
             
-            if (talklingObject != null)
+            if (taggedObject != null)
             {
-                talklingObject.GetComponent<MeshRenderer>().enabled = false;
+                taggedObject.GetComponent<MeshRenderer>().enabled = false;
 
             }
         }
@@ -626,24 +626,24 @@ public class SIM_CONTROLLER : MonoBehaviour
         SIM_MODE_UI_RELAY.SetActive(false);
         
         roomWalls_RELAY = GameObject.FindGameObjectsWithTag("ROOM_WALL");
-        foreach (GameObject talklingObject in roomWalls_RELAY)
+        foreach (GameObject taggedObject in roomWalls_RELAY)
         {
-            if (talklingObject != null)
+            if (taggedObject != null)
             {
                 // Walls are found again by tag, so walls built while in simulation mode receive
                 // whatever material their ENTITY_DATA holds.
-                talklingObject.GetComponent<MeshRenderer>().material = talklingObject.GetComponent<ENTITY_DATA>().entity.OBJECT_MATERIAL;
+                taggedObject.GetComponent<MeshRenderer>().material = taggedObject.GetComponent<ENTITY_DATA>().entity.OBJECT_MATERIAL;
             
             }
         }
         
         roomCeiling_RELAY = GameObject.FindGameObjectsWithTag("ROOM_CEILING");
-        foreach (GameObject talklingObject in roomCeiling_RELAY)
+        foreach (GameObject taggedObject in roomCeiling_RELAY)
         {
             
-            if (talklingObject != null)
+            if (taggedObject != null)
             {
-                talklingObject.GetComponent<MeshRenderer>().enabled = true;
+                taggedObject.GetComponent<MeshRenderer>().enabled = true;
             
             }
         }
