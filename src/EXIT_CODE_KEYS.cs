@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -40,7 +39,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
                 // The last index stores the digit and then resets the position to 0.
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("1");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 1;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
@@ -48,7 +47,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
                 {
                     // codePos and the panel's currentCodeNo are advanced together; they must stay
                     // equal for the wrap check and the write index to agree.
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("1");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 1;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -61,13 +60,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("2");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 2;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("2");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 2;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -78,13 +77,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("3");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 3;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("3");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 3;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -95,13 +94,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("4");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 4;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("4");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 4;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -112,13 +111,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("5");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 5;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("5");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 5;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -129,13 +128,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("6");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 6;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("6");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 6;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -146,13 +145,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("7");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 7;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("7");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 7;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -163,13 +162,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("8");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 8;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("8");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 8;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -180,13 +179,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("9");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 9;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("9");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 9;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }
@@ -197,13 +196,13 @@ public class EXIT_CODE_KEYS : MonoBehaviour
             {
                 if (codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo == (entryCodeLen - 1))
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("0");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 0;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = 0;
                     codePos = 0;
                 }
                 else
                 {
-                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = Convert.ToInt32("0");
+                    codePanel.GetComponent<MOD_ENTRY_CODE>().enteredCode[codePos] = 0;
                     codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo = codePanel.GetComponent<MOD_ENTRY_CODE>().currentCodeNo + 1;
                     codePos = codePos + 1;
                 }

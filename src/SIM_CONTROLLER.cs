@@ -345,11 +345,11 @@ public class SIM_CONTROLLER : MonoBehaviour
         // is used, so loaded layouts can build by name without touching the UI.
         if (buildObject == null)
         {
-            buildPrefab = Resources.Load(Convert.ToString("scifi/" + SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text)) as GameObject;
+            buildPrefab = Resources.Load("scifi/" + SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text) as GameObject;
         }
         else
         {
-            buildPrefab = Resources.Load(Convert.ToString("scifi/" + buildObject)) as GameObject;
+            buildPrefab = Resources.Load("scifi/" + buildObject) as GameObject;
         }
         
         
@@ -391,7 +391,7 @@ public class SIM_CONTROLLER : MonoBehaviour
                 if (buildObject == null)
                 {
                     ROOM_CONTROLLER.coreObjectCounter_RELAY = ROOM_CONTROLLER.coreObjectCounter_RELAY + 1;
-                    buildInstance.name = Convert.ToString(SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text);
+                    buildInstance.name = SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text;
 
                     // Walls and ceilings go to layer 2, the Ignore Raycast layer in Unity, so they
                     // do not block selection rays in the manager view.
@@ -403,7 +403,7 @@ public class SIM_CONTROLLER : MonoBehaviour
                 else
                 {
                     ROOM_CONTROLLER.coreObjectCounter_RELAY = ROOM_CONTROLLER.coreObjectCounter_RELAY + 1;
-                    buildInstance.name = Convert.ToString(buildObject);
+                    buildInstance.name = buildObject;
                     
                     
                     if (buildInstance.gameObject.tag == "ROOM_CEILING" || buildInstance.gameObject.tag == "ROOM_WALL")
@@ -420,7 +420,7 @@ public class SIM_CONTROLLER : MonoBehaviour
                 if (buildObject == null)
                 {
                     ROOM_CONTROLLER.objectCounter_RELAY = ROOM_CONTROLLER.objectCounter_RELAY + 1;
-                    buildInstance.name = Convert.ToString(SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text);
+                    buildInstance.name = SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text;
                     
                     if (buildInstance.gameObject.tag == "ROOM_CEILING" || buildInstance.gameObject.tag == "ROOM_WALL")
                     {
@@ -430,7 +430,7 @@ public class SIM_CONTROLLER : MonoBehaviour
                 else
                 {
                     ROOM_CONTROLLER.objectCounter_RELAY = ROOM_CONTROLLER.objectCounter_RELAY + 1;
-                    buildInstance.name = Convert.ToString(buildObject);
+                    buildInstance.name = buildObject;
                     
                     if (buildInstance.gameObject.tag == "ROOM_CEILING" || buildInstance.gameObject.tag == "ROOM_WALL")
                     {
@@ -465,7 +465,7 @@ public class SIM_CONTROLLER : MonoBehaviour
         
 
         int buildObjectIndex = SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().value;    
-        GameObject buildPrefab = Resources.Load(Convert.ToString("scifi/" + SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text)) as GameObject;
+        GameObject buildPrefab = Resources.Load("scifi/" + SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text) as GameObject;
 
 
 
@@ -497,7 +497,7 @@ public class SIM_CONTROLLER : MonoBehaviour
             if (CHECK == true)
             {
                 ROOM_CONTROLLER.coreObjectCounter_RELAY = ROOM_CONTROLLER.coreObjectCounter_RELAY + 1;
-                buildInstance.name = Convert.ToString(SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text);
+                buildInstance.name = SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text;
                 
                 
                 
@@ -505,7 +505,7 @@ public class SIM_CONTROLLER : MonoBehaviour
             else
             {
                 ROOM_CONTROLLER.objectCounter_RELAY = ROOM_CONTROLLER.objectCounter_RELAY + 1;
-                buildInstance.name = Convert.ToString(SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text);
+                buildInstance.name = SIM_MODE_BUILD_SELECTOR.GetComponent<TMP_Dropdown>().options[buildObjectIndex].text;
                 
                 
                 
@@ -885,7 +885,7 @@ public class SIM_CONTROLLER : MonoBehaviour
     /// </summary>
     public void SIM_CHANGE_MATERIAL()
     {
-        Material material = Resources.Load(Convert.ToString("materials/" + SIM_UI_CORE_MATERIAL.GetComponent<TMP_Dropdown>().options[SIM_UI_CORE_MATERIAL.GetComponent<TMP_Dropdown>().value].text)) as Material;
+        Material material = Resources.Load("materials/" + SIM_UI_CORE_MATERIAL.GetComponent<TMP_Dropdown>().options[SIM_UI_CORE_MATERIAL.GetComponent<TMP_Dropdown>().value].text) as Material;
         MeshRenderer mesh = SIM_MODE_SELECTED_OBJECT_RELAY.GetComponent<SIM_OBJECT_ACCESS>().OBJECT_MESH_A;
         if (mesh != null && material != null)
         {
