@@ -211,7 +211,7 @@ public class EXIT_CODE_KEYS : MonoBehaviour
         }
         else
         {
-            CORE_DEBUG.DebugFeedback(("NO POWER!"));
+            CORE_DEBUG.DebugFeedback("NO POWER!");
         }
     }
 

@@ -155,7 +155,7 @@ public class MODULE_EDITOR : MonoBehaviour
 
         #region COPY_OBJECT
 
-        if ((Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl)))
+        if (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl))
         {
             // Clones whatever MODULE_INTERACTION marks active, if anything.
             if (Input.GetKeyDown(KeyCode.V) && roomController.GetComponent<MODULE_INTERACTION>().activeObject != null)

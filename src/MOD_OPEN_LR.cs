@@ -154,7 +154,7 @@ public class MOD_OPEN_LR : MonoBehaviour
                 {
                     // Movement stops on the first frame the position is at or past closedX, so the
                     // door can end up to 0.1 beyond it.
-                    if ((this.gameObject.transform.position.x) < closedX)
+                    if (this.gameObject.transform.position.x < closedX)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -168,7 +168,7 @@ public class MOD_OPEN_LR : MonoBehaviour
                 }
                 if (reverseDir == true)
                 {
-                    if ((this.gameObject.transform.position.x) > closedX)
+                    if (this.gameObject.transform.position.x > closedX)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -185,7 +185,7 @@ public class MOD_OPEN_LR : MonoBehaviour
             {
                 if (reverseDir == false)
                 {
-                    if ((this.gameObject.transform.position.y) < closedY)
+                    if (this.gameObject.transform.position.y < closedY)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -199,7 +199,7 @@ public class MOD_OPEN_LR : MonoBehaviour
                 }
                 if (reverseDir == true)
                 {
-                    if ((this.gameObject.transform.position.y) > closedY)
+                    if (this.gameObject.transform.position.y > closedY)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -216,7 +216,7 @@ public class MOD_OPEN_LR : MonoBehaviour
             {
                 if (reverseDir == false)
                 {
-                    if ((this.gameObject.transform.position.z) < closedZ)
+                    if (this.gameObject.transform.position.z < closedZ)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -230,7 +230,7 @@ public class MOD_OPEN_LR : MonoBehaviour
                 }
                 if (reverseDir == true)
                 {
-                    if ((this.gameObject.transform.position.z) > closedZ)
+                    if (this.gameObject.transform.position.z > closedZ)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -252,7 +252,7 @@ public class MOD_OPEN_LR : MonoBehaviour
             {
                 if (reverseDir == true)
                 {
-                    if ((this.gameObject.transform.position.x) < openedX)
+                    if (this.gameObject.transform.position.x < openedX)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -267,7 +267,7 @@ public class MOD_OPEN_LR : MonoBehaviour
 
                 if (reverseDir == false)
                 {
-                    if ((this.gameObject.transform.position.x) > openedX)
+                    if (this.gameObject.transform.position.x > openedX)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -284,7 +284,7 @@ public class MOD_OPEN_LR : MonoBehaviour
             {
                 if (reverseDir == true)
                 {
-                    if ((this.gameObject.transform.position.y) < openedY)
+                    if (this.gameObject.transform.position.y < openedY)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -298,7 +298,7 @@ public class MOD_OPEN_LR : MonoBehaviour
                 }
                 if (reverseDir == false)
                 {
-                    if ((this.gameObject.transform.position.y) > openedY)
+                    if (this.gameObject.transform.position.y > openedY)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -315,7 +315,7 @@ public class MOD_OPEN_LR : MonoBehaviour
             {
                 if (reverseDir == true)
                 {
-                    if ((this.gameObject.transform.position.z) < openedZ)
+                    if (this.gameObject.transform.position.z < openedZ)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;
@@ -329,7 +329,7 @@ public class MOD_OPEN_LR : MonoBehaviour
                 }
                 if (reverseDir == false)
                 {
-                    if ((this.gameObject.transform.position.z) > openedZ)
+                    if (this.gameObject.transform.position.z > openedZ)
                     {
                         float tempX = this.gameObject.transform.position.x;
                         float tempY = this.gameObject.transform.position.y;

@@ -128,16 +128,16 @@ public class MOD_POWER : MonoBehaviour
                 this.objectLight.SetActive(true);
             }
 
-            if ((this.objectAudio) != null)
+            if (this.objectAudio != null)
             {
                 this.objectAudio.enabled = true;
             }
-            if ((this.objectComponent) != null)
+            if (this.objectComponent != null)
             {
                 // objectComponent must sit on an object that also carries Turn_Move.
                 this.objectComponent.GetComponent<Turn_Move>().enabled = true;
             }
-            if ((this.powerOnMaterial) != null)
+            if (this.powerOnMaterial != null)
             {
                 // This object needs a Renderer. Assigning sharedMaterial swaps the asset reference
                 // without creating a per-renderer copy.
@@ -178,16 +178,16 @@ public class MOD_POWER : MonoBehaviour
             this.objectLight.SetActive(false);
         }
 
-        if ((this.objectAudio) != null)
+        if (this.objectAudio != null)
         {
             this.objectAudio.enabled = false;
         }
-        if ((this.objectComponent) != null)
+        if (this.objectComponent != null)
         {
             this.objectComponent.GetComponent<Turn_Move>().enabled = false;
         }
 
-        if ((this.powerOffMaterial) != null)
+        if (this.powerOffMaterial != null)
         {
             this.gameObject.GetComponent<Renderer>().sharedMaterial = this.powerOffMaterial;
         }

@@ -67,7 +67,7 @@ public class MOD_PRESS : MonoBehaviour
         bool hasPower = false;
         if (this.hoveringButton == true)
         {
-            if ((Input.GetKeyDown(KeyCode.E)) || (Input.GetMouseButtonDown(0)))
+            if (Input.GetKeyDown(KeyCode.E) || Input.GetMouseButtonDown(0))
             {
                 //Check for power...
                 if (this.buttonMaster != null)

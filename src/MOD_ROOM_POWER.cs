@@ -25,7 +25,7 @@ public class MOD_ROOM_POWER : MonoBehaviour
             //Store machine...
             this.roomToPower = GameObject.Find("ROOM");
 
-            if ((this.gameObject.GetComponent<MOD_POWER>()))
+            if (this.gameObject.GetComponent<MOD_POWER>())
             {
                 this.powerLevelRequired = this.gameObject.GetComponent<MOD_POWER>().powerLevel;
             }
